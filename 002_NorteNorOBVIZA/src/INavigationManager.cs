@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace NorteNor.OBVIZA
+{
+    public interface INavigationManager
+    {
+        Task<bool> NavigateToAsync(NavigationArgs navigationArgs);
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace NorteNor.OBVIZA
+{
+    public interface INotificationManager
+    {
+        IList<NotificationData> Notifications { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace NorteNor.OBVIZA
+{
+    public enum NotificationLevel
+    {
+        Default,
+        Warning,
+        Critical
+    }
+}

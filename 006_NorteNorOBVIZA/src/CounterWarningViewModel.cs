@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Specialized;
+using System.Linq;
+using Caliburn.Micro;
+
+namespace NorteNor.OBVIZA
+{
+	[Extension("FC7F2534-A787-4737-9F97-50B9D22437C6", "A4B1D6E7-0B5C-4990-BD53-AC0F2C3B35C9", Order = 1000)]
+	public class CounterWarningViewModel : Screen, IExtension
+	{
+		public CounterWarningViewModel(INotificationManager notificationManager)
+		{
+			if (notificationManager == null) throw new ArgumentNullException(nameof(notificationManager));
+			this.notificationManager = notificationManager;
+			Ctor();
+		}
+
+		public int Count
+		{
+			get { return this._count; }
+			private set
+			{
+				if (this._count == value)
+				{
+					return;
+				}
+				this._count = value;
+				NotifyOfPropertyChange(nameof(Count));
+			}
+		}
+
+		private void Ctor()
+		{
+			var collection = this.notificationManager.Notifications as INotifyCollectionChanged;
+			if (collection != null)
+				collection.CollectionChanged += OnNotificationsChanged;
+		}
+
+		private void OnNotificationsChanged(object sender, NotifyCollectionChangedEventArgs e)
+		{
+			Count = this.notificationManager.Notifications.Count(p => (p.Level == NotificationLevel.Warning));
+		}
+
+		private readonly INotificationManager notificationManager;
+		private int _count = 0;
+	}
+}

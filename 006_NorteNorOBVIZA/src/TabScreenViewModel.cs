@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using Caliburn.Micro;
+
+namespace NorteNor.OBVIZA
+{
+    public class TabScreenViewModel : Conductor<object>.Collection.OneActive,
+    IExtension
+    {
+        [NotNull] private readonly INavigationManager navigationManager;
+
+        public TabScreenViewModel([NotNull] INavigationManager navigationManager)
+        {
+            if (navigationManager == null)
+                throw new ArgumentNullException(nameof(navigationManager));
+
+            this.navigationManager = navigationManager;
+            Ctor();
+        }
+
+        private void Ctor()
+        {
+            DisplayName = null;
+        }
+
+        public override void DeactivateItem(object item, bool close)
+        {
+            navigationManager.NavigateToAsync("E8DB6B0A-D1E1-451E-9C49-743417F98E18");
+        }
+
+        public void Configure([CanBeNull] string displayName, [NotNull, ItemNotNull] IEnumerable<IExtension> items)
+        {
+            if (items == null)
+                throw new ArgumentNullException(nameof(items));
+
+            DisplayName = displayName;
+            Items.AddRange(items);
+        }
+
+        public void Navigate([NotNull] object item)
+        {
+            if (item == null)
+                throw new ArgumentNullException(nameof(item));
+
+            var extension = ExtensionAttribute.GetExtensionAttribute(item.GetType());
+            navigationManager.NavigateToAsync(extension.Id);
+        }
+    }
+}
