@@ -51,11 +51,11 @@ namespace DRARORO.DeviceAccessManager
             }
             else if (x.Entity.Sid == "S-1-5-32-544")
             {
-                retVal = -1;
+                retVal = y.Entity.Sid == "S-1-5-32-544" ? 0 : -1;
             }
             else
             {
-                retVal = 1;
+                retVal = y.Entity.Sid == "S-1-5-32-544" ? 1 : 0;
             }
 
             return retVal;

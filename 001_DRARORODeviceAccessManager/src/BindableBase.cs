@@ -8,6 +8,7 @@ namespace DRARORO.DeviceAccessManager
 {
     using System;
     using System.ComponentModel;
+    using System.Runtime.CompilerServices;
     using System.Runtime.Serialization;
 
     /// <summary>Base class for DAM access resources</summary>
@@ -98,7 +99,7 @@ namespace DRARORO.DeviceAccessManager
         /// <param name="value">Value to set</param>
         /// <param name="propertyName">Name of the property being changed</param>
         /// <returns>Returns true if the value was changed, false otherwise.</returns>
-        protected bool SetProperty<T>(ref T storage, T value, string propertyName)
+        protected bool SetProperty<T>(ref T storage, T value, [CallerMemberName] string propertyName = null)
         {
             bool valueChanged = false;
 

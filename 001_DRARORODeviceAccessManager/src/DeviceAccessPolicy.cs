@@ -289,7 +289,8 @@ namespace DRARORO.DeviceAccessManager
                     {
                         foreach (var page in pages)
                         {
-                            if (pageNames.Contains(page))
+                            // Key names are case-insensitive; Mono's registry returns them lower-case.
+                            if (pageNames.Contains(page, StringComparer.OrdinalIgnoreCase))
                             {
                                 clientConsoleKey.DeleteSubKeyTree(page);
                             }
@@ -300,7 +301,7 @@ namespace DRARORO.DeviceAccessManager
                         var codebase = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), "IXVEVO", "IXVEVO Device Access Manager", "DRARORO.DeviceAccessManager.ClientSecurityPlugin.dll");
                         foreach (var page in pages)
                         {
-                            if (!pageNames.Contains(page))
+                            if (!pageNames.Contains(page, StringComparer.OrdinalIgnoreCase))
                             {
                                 using (var subkey = clientConsoleKey.CreateSubKey(page))
                                 {
@@ -884,14 +885,14 @@ namespace DRARORO.DeviceAccessManager
                     {
                         if (deviceInPolicy.AccessControlList[0].AccessLevel != deviceClassInPolicy.AccessControlList[0].AccessLevel)
                         {
-                            deviceInPolicy.WarningMessage = string.Format(CultureInfo.CurrentCulture, Resources.WarningGroupHasOwnPolicyOnDevice, userOrGroup.DisplayName);
-                            deviceClassWarning = string.Format(CultureInfo.CurrentCulture, Resources.WarningGroupHasOwnPolicyOnDevices, userOrGroup.DisplayName);
+                            deviceInPolicy.WarningMessage = string.Format(CultureInfo.CurrentCulture, Resources.WarningGroupHasOwnPolicyOnDevice, userOrGroup.DisplayName, deviceClassInPolicy.DisplayName);
+                            deviceClassWarning = string.Format(CultureInfo.CurrentCulture, Resources.WarningGroupHasOwnPolicyOnDevices, userOrGroup.DisplayName, deviceClassInPolicy.DisplayName);
                             warning.Add(Resources.WarningGroupHasIndividualDevicePolicy);
                         }
                     }
                     else
                     {
-                        deviceInPolicy.WarningMessage = string.Format(CultureInfo.CurrentCulture, Resources.WarningUserHasOwnDevicePolicy, userOrGroup.DisplayName);
+                        deviceInPolicy.WarningMessage = string.Format(CultureInfo.CurrentCulture, Resources.WarningUserHasOwnDevicePolicy, userOrGroup.DisplayName, deviceInPolicy.DisplayName);
                         deviceClassWarning = string.Format(CultureInfo.CurrentCulture, Resources.WarningUserHasOwnDevicePolicyDeviceClass, userOrGroup.DisplayName);
                         warning.Add(Resources.WarningUserHasOwnPolicy);
                     }

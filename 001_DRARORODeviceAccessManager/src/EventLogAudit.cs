@@ -32,8 +32,8 @@ namespace DRARORO.DeviceAccessManager
         public void AuditPolicyChange(string auditDetail)
         {
             // The current Windows domain and user go into the message so each change names who
-            // made it.
-            this.log.ReportInfo(Resources.AuditBaseMessage, Environment.UserDomainName, Environment.UserName, auditDetail);
+            // made it. The base message has one placeholder, which takes them with the detail.
+            this.log.ReportInfo(Resources.AuditBaseMessage, Environment.UserDomainName + "\\" + Environment.UserName + " " + auditDetail);
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace DRARORO.DeviceAccessManager
         public void AuditSwitchOnOff(bool isEnabled)
         {
             // The on and off events use separate messages but record the same user fields.
-            this.log.ReportInfo(isEnabled ? Resources.AuditSwitchOn : Resources.AuditSwitchOff, Environment.UserDomainName, Environment.UserName);
+            this.AuditPolicyChange(isEnabled ? Resources.AuditSwitchOn : Resources.AuditSwitchOff);
         }
     }
 }

@@ -2,7 +2,7 @@ using System.Collections;
 
 namespace DRARORO.DeviceAccessManager
 {
-    public enum ProductStatus { NotEnabled, Running, Stopped, Unknown };
+    public enum ProductStatus { NotEnabled, Running, Stopped, Unknown, Enabled, Error };
 
     /// <summary>
     /// The runtime state of the access control engine, with the mandatory and current pass-through

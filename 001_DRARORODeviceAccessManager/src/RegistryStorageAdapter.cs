@@ -243,7 +243,7 @@ namespace DRARORO.DeviceAccessManager
                                                 // When device names repeat, the first entry wins.
                                                 if (deviceClass.Devices.Exists(de => de.DisplayName == deviceId) == false)
                                                 {
-                                                    Device deviceInstance = new Device{DisplayName = deviceId, Parent = deviceClass};
+                                                    Device deviceInstance = new Device{UniqueId = deviceId, DisplayName = deviceId, Parent = deviceClass};
                                                     deviceInstance.AccessControlList = AccessControlListFromString(cacheSddlString);
                                                     deviceClass.Devices.Add(deviceInstance);
                                                 }

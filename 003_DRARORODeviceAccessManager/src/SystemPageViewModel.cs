@@ -364,7 +364,7 @@ namespace DRARORO.DeviceAccessManager
                 else if (resourceChanged is JitaDeviceClass)
                 {
                     // Only set the access on the user because you cannot rollback the value
-                    if (isDurationChange || resourceChanged.AccessControlList[0].AccessLevel != DeviceAccessLevel.Jita)
+                    if (isDurationChange || resourceChanged.AccessControlList[0].AccessLevel != DeviceAccessLevel.AllowJita)
                     {
                         ChangeJitaDeviceClassAccess(resourceChanged as JitaDeviceClass);
                     }
@@ -436,11 +436,11 @@ namespace DRARORO.DeviceAccessManager
                 string msg = string.Empty;
                 if (user.IsAdmin)
                 {
-                    msg = string.Format(CultureInfo.CurrentCulture, Strings.Properties.Resources.ResetDialogPrompt, user.DisplayName, Group.AdminGroup.DisplayName);
+                    msg = string.Format(CultureInfo.CurrentCulture, Strings.Properties.Resources.ResetDialogPrompt, Group.AdminGroup.DisplayName);
                 }
                 else
                 {
-                    msg = string.Format(CultureInfo.CurrentCulture, Strings.Properties.Resources.ResetDialogPrompt, user.DisplayName, Group.NonAdminGroup.DisplayName);
+                    msg = string.Format(CultureInfo.CurrentCulture, Strings.Properties.Resources.ResetDialogPrompt, Group.NonAdminGroup.DisplayName);
                 }
 
                 if (this.ShowMessage(msg, MessageBoxButton.OKCancel))
@@ -699,7 +699,7 @@ namespace DRARORO.DeviceAccessManager
                             this.IsAccessChangeEnabled = true;
                         }
 
-                        auditMessage = string.Format(CultureInfo.CurrentCulture, isAllowed ? Strings.Properties.Resources.AuditUserAllowedAccessToDeviceClass : Strings.Properties.Resources.AuditUserDeniedAccessToDeviceClass, this.CurrentEntity.DisplayName, deviceClass.DisplayName);
+                        auditMessage = string.Format(CultureInfo.CurrentCulture, isAllowed ? Strings.Properties.Resources.AuditUserAllowedAccessToDeviceClass : Strings.Properties.Resources.AuditUserDeniedAccessToDeviceClass, deviceClass.DisplayName, deviceClass.AccessControlList[0].AccessLevel, this.CurrentEntity.DisplayName);
                     }
                     else
                     {
@@ -722,12 +722,12 @@ namespace DRARORO.DeviceAccessManager
                             this.IsAccessChangeEnabled = true;
                         }
 
-                        auditMessage = string.Format(CultureInfo.CurrentCulture, isAllowed ? Strings.Properties.Resources.AuditUserAllowedAccessToDeviceClassOnly : Strings.Properties.Resources.AuditUserDeniedAccessToDeviceClassOnly, this.CurrentEntity.DisplayName, deviceClass.DisplayName);
+                        auditMessage = string.Format(CultureInfo.CurrentCulture, isAllowed ? Strings.Properties.Resources.AuditUserAllowedAccessToDeviceClassOnly : Strings.Properties.Resources.AuditUserDeniedAccessToDeviceClassOnly, deviceClass.DisplayName, deviceClass.AccessControlList[0].AccessLevel, this.CurrentEntity.DisplayName);
                     }
                 }
                 else
                 {
-                    auditMessage = string.Format(CultureInfo.CurrentCulture, isAllowed ? Strings.Properties.Resources.AuditUserAllowedAccessToDeviceClassOnly : Strings.Properties.Resources.AuditUserDeniedAccessToDeviceClassOnly, this.CurrentEntity.DisplayName, deviceClass.DisplayName);
+                    auditMessage = string.Format(CultureInfo.CurrentCulture, isAllowed ? Strings.Properties.Resources.AuditUserAllowedAccessToDeviceClassOnly : Strings.Properties.Resources.AuditUserDeniedAccessToDeviceClassOnly, deviceClass.DisplayName, deviceClass.AccessControlList[0].AccessLevel, this.CurrentEntity.DisplayName);
                 }
             }
             else
@@ -769,7 +769,7 @@ namespace DRARORO.DeviceAccessManager
                         this.IsAccessChangeEnabled = true;
                     }
 
-                    auditMessage = string.Format(CultureInfo.CurrentCulture, isAllowed ? Strings.Properties.Resources.AuditGroupAllowedAccessToDeviceClass : Strings.Properties.Resources.AuditGroupDeniedAccessToDeviceClass, this.CurrentEntity.DisplayName, deviceClass.DisplayName);
+                    auditMessage = string.Format(CultureInfo.CurrentCulture, isAllowed ? Strings.Properties.Resources.AuditGroupAllowedAccessToDeviceClass : Strings.Properties.Resources.AuditGroupDeniedAccessToDeviceClass, deviceClass.DisplayName, deviceClass.AccessControlList[0].AccessLevel, this.CurrentEntity.DisplayName);
                 }
                 else
                 {
@@ -792,7 +792,7 @@ namespace DRARORO.DeviceAccessManager
                         this.IsAccessChangeEnabled = true;
                     }
 
-                    auditMessage = string.Format(CultureInfo.CurrentCulture, isAllowed ? Strings.Properties.Resources.AuditGroupAllowedAccessToDeviceClassOnly : Strings.Properties.Resources.AuditGroupDeniedAccessToDeviceClassOnly, this.CurrentEntity.DisplayName, deviceClass.DisplayName);
+                    auditMessage = string.Format(CultureInfo.CurrentCulture, isAllowed ? Strings.Properties.Resources.AuditGroupAllowedAccessToDeviceClassOnly : Strings.Properties.Resources.AuditGroupDeniedAccessToDeviceClassOnly, deviceClass.DisplayName, deviceClass.AccessControlList[0].AccessLevel, this.CurrentEntity.DisplayName);
                 }
             }
 
@@ -826,16 +826,16 @@ namespace DRARORO.DeviceAccessManager
                 if (perform)
                 {
                     this.SystemPolicy.SetJitaDeviceClassAccessForGroup(jitaDeviceClass, this.CurrentEntity as Group, jitaDeviceClass.AccessControlList[0] as JitaAccessEntry);
-                    auditMessage = string.Format(CultureInfo.CurrentCulture, Strings.Properties.Resources.AuditChangeGroupAccessForJitaDeviceClass, jitaDeviceClass.DisplayName, jitaDeviceClass.AccessControlList[0].ToString(), this.CurrentEntity.DisplayName);
+                    auditMessage = string.Format(CultureInfo.CurrentCulture, Strings.Properties.Resources.AuditChangeGroupAccessForJitaDeviceClass, this.CurrentEntity.DisplayName, jitaDeviceClass.DisplayName);
                 }
                 else
                 {
-                    auditMessage = string.Format(CultureInfo.CurrentCulture, Strings.Properties.Resources.AuditChangeDefaultGroupAccessForJitaDeviceClass, jitaDeviceClass.DisplayName, this.CurrentEntity.DisplayName, jitaDeviceClass.AccessControlList[0].ToString());
+                    auditMessage = string.Format(CultureInfo.CurrentCulture, Strings.Properties.Resources.AuditChangeDefaultGroupAccessForJitaDeviceClass, this.CurrentEntity.DisplayName, jitaDeviceClass.DisplayName);
                 }
             }
             else
             {
-                auditMessage = string.Format(CultureInfo.CurrentCulture, Strings.Properties.Resources.AuditChangeUserAccessForJitaDeviceClass, jitaDeviceClass.DisplayName, this.CurrentEntity.DisplayName, jitaDeviceClass.AccessControlList[0].ToString());
+                auditMessage = string.Format(CultureInfo.CurrentCulture, Strings.Properties.Resources.AuditChangeUserAccessForJitaDeviceClass, this.CurrentEntity.DisplayName, jitaDeviceClass.DisplayName);
             }
 
             Audit.AuditPolicyChange(auditMessage);
@@ -856,32 +856,32 @@ namespace DRARORO.DeviceAccessManager
             if (this.CurrentEntity is Group)
             {
                 string question = device.AccessControlList[0].AccessLevel == DeviceAccessLevel.Allow ? Strings.Properties.Resources.AllowAccessForAllUsersInGroup : Strings.Properties.Resources.DenyAccessForAllUsersInGroup;
-                if (this.ShowMessage(string.Format(CultureInfo.CurrentCulture, question, device.DisplayName, this.CurrentEntity.DisplayName), MessageBoxButton.YesNo))
+                if (this.ShowMessage(string.Format(CultureInfo.CurrentCulture, question, this.CurrentEntity.DisplayName), MessageBoxButton.YesNo))
                 {
                     this.SystemPolicy.SetDeviceAccessForGroup(device, this.CurrentEntity as Group, device.AccessControlList[0].AccessLevel);
                     if (device.AccessControlList[0].AccessLevel == DeviceAccessLevel.Allow)
                     {
-                        auditMessage = string.Format(CultureInfo.CurrentCulture, Strings.Properties.Resources.AuditAllGroupMembersAllowedAccessToDevice, this.CurrentEntity.DisplayName, device.DisplayName);
+                        auditMessage = string.Format(CultureInfo.CurrentCulture, Strings.Properties.Resources.AuditAllGroupMembersAllowedAccessToDevice, device.DisplayName, device.AccessControlList[0].AccessLevel, this.CurrentEntity.DisplayName, this.CurrentEntity.DisplayName);
                     }
                     else
                     {
-                        auditMessage = string.Format(CultureInfo.CurrentCulture, Strings.Properties.Resources.AuditAllGroupMembersDeniedAccessToDevice, this.CurrentEntity.DisplayName, device.DisplayName);
+                        auditMessage = string.Format(CultureInfo.CurrentCulture, Strings.Properties.Resources.AuditAllGroupMembersDeniedAccessToDevice, device.DisplayName, device.AccessControlList[0].AccessLevel, this.CurrentEntity.DisplayName, this.CurrentEntity.DisplayName);
                     }
                 }
                 else
                 {
-                    auditMessage = string.Format(CultureInfo.CurrentCulture, Strings.Properties.Resources.AuditDefaultGroupAccessToDevice, device.DisplayName, this.CurrentEntity.DisplayName, device.AccessControlList[0].AccessLevel);
+                    auditMessage = string.Format(CultureInfo.CurrentCulture, Strings.Properties.Resources.AuditDefaultGroupAccessToDevice, device.DisplayName, device.AccessControlList[0].AccessLevel, this.CurrentEntity.DisplayName);
                 }
             }
             else
             {
                 if (device.AccessControlList[0].AccessLevel == DeviceAccessLevel.Allow)
                 {
-                    auditMessage = string.Format(CultureInfo.CurrentCulture, Strings.Properties.Resources.AuditUserAllowedAccessToDevice, this.CurrentEntity.DisplayName, device.DisplayName);
+                    auditMessage = string.Format(CultureInfo.CurrentCulture, Strings.Properties.Resources.AuditUserAllowedAccessToDevice, device.DisplayName, device.AccessControlList[0].AccessLevel, this.CurrentEntity.DisplayName);
                 }
                 else
                 {
-                    auditMessage = string.Format(CultureInfo.CurrentCulture, Strings.Properties.Resources.AuditUserDeniedAccessToDevice, this.CurrentEntity.DisplayName, device.DisplayName);
+                    auditMessage = string.Format(CultureInfo.CurrentCulture, Strings.Properties.Resources.AuditUserDeniedAccessToDevice, device.DisplayName, device.AccessControlList[0].AccessLevel, this.CurrentEntity.DisplayName);
                 }
             }
 

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Runtime.Serialization;
-using DRARORO.DeviceAccessManager.Configuration;
 
 namespace DRARORO.DeviceAccessManager
 {

@@ -34,6 +34,7 @@ namespace NorteNor.OBVIZA
 			var collection = this.notificationManager.Notifications as INotifyCollectionChanged;
 			if (collection != null)
 				collection.CollectionChanged += OnNotificationsChanged;
+			OnNotificationsChanged(null, null);
 		}
 
 		private void OnNotificationsChanged(object sender, NotifyCollectionChangedEventArgs e)

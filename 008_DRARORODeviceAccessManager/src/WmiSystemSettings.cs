@@ -118,7 +118,7 @@ namespace DRARORO.DeviceAccessManager
         /// <summary>
         /// The twelve non-JITA device settings share one pattern: reading gives 1 only when the
         /// stored level is the enum's zero value and 0 for any other level, while writing 0 stores
-        /// NoAccess and any other value stores the zero value. If the device class is absent from
+        /// Deny and any other value stores the zero value. If the device class is absent from
         /// CurrentPolicy, reading gives 1 and writing does nothing.
         /// </summary>
         private int BluetoothAccessAdmin
@@ -129,7 +129,7 @@ namespace DRARORO.DeviceAccessManager
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.Bluetooth, Group.AdminGroup, value == 0 ? DeviceAccessLevel.NoAccess : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.Bluetooth, Group.AdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
 			}
         }
 
@@ -141,7 +141,7 @@ namespace DRARORO.DeviceAccessManager
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.Bluetooth, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.NoAccess : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.Bluetooth, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
 			}
         }
 
@@ -153,7 +153,7 @@ namespace DRARORO.DeviceAccessManager
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.Biometric, Group.AdminGroup, value == 0 ? DeviceAccessLevel.NoAccess : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.Biometric, Group.AdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
             }
         }
 
@@ -165,7 +165,7 @@ namespace DRARORO.DeviceAccessManager
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.Biometric, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.NoAccess : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.Biometric, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
             }
         }
 
@@ -177,7 +177,7 @@ namespace DRARORO.DeviceAccessManager
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.NetworkAdapters, Group.AdminGroup, value == 0 ? DeviceAccessLevel.NoAccess : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.NetworkAdapters, Group.AdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
             }
         }
 
@@ -189,7 +189,7 @@ namespace DRARORO.DeviceAccessManager
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.NetworkAdapters, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.NoAccess : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.NetworkAdapters, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
             }
         }
 
@@ -201,7 +201,7 @@ namespace DRARORO.DeviceAccessManager
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.Firewire, Group.AdminGroup, value == 0 ? DeviceAccessLevel.NoAccess : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.Firewire, Group.AdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
             }
         }
 
@@ -213,7 +213,7 @@ namespace DRARORO.DeviceAccessManager
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.Firewire, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.NoAccess : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.Firewire, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
             }
         }
 
@@ -225,7 +225,7 @@ namespace DRARORO.DeviceAccessManager
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.Ports, Group.AdminGroup, value == 0 ? DeviceAccessLevel.NoAccess : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.Ports, Group.AdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
             }
         }
 
@@ -237,7 +237,7 @@ namespace DRARORO.DeviceAccessManager
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.Ports, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.NoAccess : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.Ports, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
             }
         }
 
@@ -249,7 +249,7 @@ namespace DRARORO.DeviceAccessManager
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.ImagingDevices, Group.AdminGroup, value == 0 ? DeviceAccessLevel.NoAccess : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.ImagingDevices, Group.AdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
             }
         }
 
@@ -261,13 +261,13 @@ namespace DRARORO.DeviceAccessManager
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.ImagingDevices, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.NoAccess : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.ImagingDevices, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
             }
         }
 
         /// <summary>
         /// CD/DVD and removable storage access use four levels, mapped in GetAccessJita and
-        /// SetAccessJita: 0 NoAccess, 1 ReadAndJita, 2 Read, 3 ReadAndWrite.
+        /// SetAccessJita: 0 Deny, 1 AllowJita, 2 AllowReadOnly, 3 AllowFull.
         /// </summary>
         private int CdDvdAccessAdmin
         {
@@ -617,7 +617,7 @@ namespace DRARORO.DeviceAccessManager
                 case "REMOVABLESTORAGEACCESSADMIN":
                 case "REMOVABLESTORAGEACCESSUSER":
                     // Four-level access for CD/DVD and removable storage accepts 0 to 3; for
-                    // example "2" becomes Read through SetAccessJita.
+                    // example "2" becomes AllowReadOnly through SetAccessJita.
                     if (int.TryParse(putRequest.Value, out val))
                     {
                         if (val < 0 || val > 3)
@@ -867,12 +867,12 @@ namespace DRARORO.DeviceAccessManager
 
         /// <summary>
         /// Converts a JITA class's access level to its WMI integer. A missing class reports
-        /// ReadAndJita (1), and any level other than Read, ReadAndWrite or NoAccess also reports 1
+        /// AllowJita (1), and any level other than AllowReadOnly, AllowFull or Deny also reports 1
         /// because accessAsInt starts at 1.
         /// </summary>
         private int GetAccessJita(Guid deviceClassId, Group group)
         {
-            DeviceAccessLevel accessAsEnum = DeviceAccessLevel.ReadAndJita;
+            DeviceAccessLevel accessAsEnum = DeviceAccessLevel.AllowJita;
             var dc = this.CurrentPolicy.JitaDeviceClasses.Find(d => d.UniqueId == deviceClassId);
             if (dc != null)
             {
@@ -882,15 +882,15 @@ namespace DRARORO.DeviceAccessManager
             int accessAsInt = 1;
             switch (accessAsEnum)
             {
-                case DeviceAccessLevel.Read:
+                case DeviceAccessLevel.AllowReadOnly:
                     accessAsInt = 2;
                     break;
 
-                case DeviceAccessLevel.ReadAndWrite:
+                case DeviceAccessLevel.AllowFull:
                     accessAsInt = 3;
                     break;
 
-                case DeviceAccessLevel.NoAccess:
+                case DeviceAccessLevel.Deny:
                     accessAsInt = 0;
                     break;
             }
@@ -923,31 +923,31 @@ namespace DRARORO.DeviceAccessManager
         }
 
         /// <summary>
-        /// Reverses GetAccessJita. Values outside 0 to 3 would map to ReadAndJita, but EvaluatePut
+        /// Reverses GetAccessJita. Values outside 0 to 3 would map to AllowJita, but EvaluatePut
         /// rejects them first. A new entry replaces the old one, so the duration must be carried
         /// over explicitly.
         /// </summary>
         private void SetAccessJita(Guid deviceClassId, Group group, int access)
         {
 
-            DeviceAccessLevel accessAsEnum = DeviceAccessLevel.ReadAndJita;
+            DeviceAccessLevel accessAsEnum = DeviceAccessLevel.AllowJita;
 
             switch (access)
             {
                 case 1:
-                    accessAsEnum = DeviceAccessLevel.ReadAndJita;
+                    accessAsEnum = DeviceAccessLevel.AllowJita;
                     break;
 
                 case 2:
-                    accessAsEnum = DeviceAccessLevel.Read;
+                    accessAsEnum = DeviceAccessLevel.AllowReadOnly;
                     break;
 
                 case 3:
-                    accessAsEnum = DeviceAccessLevel.ReadAndWrite;
+                    accessAsEnum = DeviceAccessLevel.AllowFull;
                     break;
 
                 case 0:
-                    accessAsEnum = DeviceAccessLevel.NoAccess;
+                    accessAsEnum = DeviceAccessLevel.Deny;
                     break;
             }
 

@@ -1,0 +1,6 @@
+namespace NorteNor.OBVIZA
+{
+    public interface IExtension
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace NorteNor.Interop
+{
+    public interface IUserOperationFactory
+    {
+        IUserOperation Create(IUserOperation parent);
+    }
+}
