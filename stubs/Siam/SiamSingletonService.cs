@@ -114,13 +114,23 @@ namespace com.hp.siam
             return Respond(DocumentDispositionCode.Success, Enumerable.Empty<XElement>(), out xmlResponse);
         }
 
+        /// <summary>The provider attribute's named values, read from the assembly once.</summary>
+        private Dictionary<string, object> providerAttribute;
+
         private string ProviderAttributeValue(string name)
         {
-            using (ModuleDefinition module = ModuleDefinition.ReadModule(this.GetType().Assembly.Location))
+            if (this.providerAttribute == null)
             {
-                CustomAttribute provider = module.GetType(this.GetType().FullName).CustomAttributes.First(a => a.AttributeType.FullName == typeof(SiamProviderAttribute).FullName);
-                return (string)provider.Properties.FirstOrDefault(p => p.Name == name).Argument.Value;
+                using (ModuleDefinition module = ModuleDefinition.ReadModule(this.GetType().Assembly.Location))
+                {
+                    CustomAttribute provider = module.GetType(this.GetType().FullName).CustomAttributes.First(a => a.AttributeType.FullName == typeof(SiamProviderAttribute).FullName);
+                    this.providerAttribute = provider.Properties.ToDictionary(p => p.Name, p => p.Argument.Value);
+                }
             }
+
+            object value;
+            this.providerAttribute.TryGetValue(name, out value);
+            return (string)value;
         }
 
         private static XElement Parse(string xml, params string[] kinds)
