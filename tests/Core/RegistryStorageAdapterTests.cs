@@ -7,11 +7,10 @@ using Xunit;
 namespace Security.Tests.Core {
     // The adapter keeps the policy in Mono's registry (HKLM under MONO_REGISTRY_PATH).
     public class RegistryStorageAdapterTests {
-        const String Service = @"SYSTEM\CurrentControlSet\Services\flcdlock";
         const String Admins = "S-1-5-32-544", Users = "S-1-5-32-545", UserSid = "S-1-5-21-7-7-7-1001";
 
         public RegistryStorageAdapterTests() {
-            Registry.LocalMachine.DeleteSubKeyTree(Service, false);
+            Registry.LocalMachine.DeleteSubKeyTree(TestRegistry.Service, false);
         }
 
         static DeviceAccessPolicy SavedAndLoaded(DeviceAccessPolicy policy) {
@@ -80,8 +79,8 @@ namespace Security.Tests.Core {
         [Fact]
         public void LoadReadsTheStoredSddlAndSkipsWhatIsNotAClassEntry() {
             String ports = DeviceClassGuids.Ports.ToString("B").ToUpperInvariant(), cd = DeviceClassGuids.CdDvd.ToString("B").ToUpperInvariant();
-            using (RegistryKey cache = Registry.LocalMachine.CreateSubKey(Service + @"\Devices\Cache"))
-            using (RegistryKey jita = Registry.LocalMachine.CreateSubKey(Service + @"\Devices\JITA")) {
+            using (RegistryKey cache = Registry.LocalMachine.CreateSubKey(TestRegistry.Service + @"\Devices\Cache"))
+            using (RegistryKey jita = Registry.LocalMachine.CreateSubKey(TestRegistry.Service + @"\Devices\JITA")) {
                 cache.SetValue(ports, "D:(A;;0x001f01ff;;;" + UserSid + ")(D;;0x001f01ff;;;" + Users + ")");
                 cache.SetValue(ports + "COM1", "D:(D;;0x001f01ff;;;" + Admins + ")");
                 cache.SetValue(cd, "D:(D;;0x001f01ff;;;" + Users + ")(A;;0x001200a9;;;" + Admins + ")(D;;0x000d0156;;;" + Admins + ")");
@@ -108,7 +107,7 @@ namespace Security.Tests.Core {
 
         [Fact]
         public void SetManagementModeAddsTheSystemPageWhenManagedLocallyAndRemovesItWhenManagedCentrally() {
-            String plugins = (Environment.Is64BitOperatingSystem && Environment.Is64BitProcess ? @"SOFTWARE\Wow6432Node\" : @"SOFTWARE\") + @"NorteNor\DPPT\Plugins\ClientConsole\MyDevice\DRARORO.DeviceAccessManager.User";
+            String plugins = TestRegistry.Plugins;
             Registry.LocalMachine.DeleteSubKeyTree(plugins, false);
             DeviceAccessPolicy policy = new DeviceAccessPolicy();
             policy.SetManagementMode();

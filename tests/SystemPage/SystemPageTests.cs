@@ -13,7 +13,7 @@ namespace Security.Tests.SystemPage {
         readonly Guid modems = DeviceClassGuids.Modems;
 
         public SystemPageTests() {
-            Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Services\flcdlock", false);
+            Registry.LocalMachine.DeleteSubKeyTree(TestRegistry.Service, false);
             // Stored: the default policy with alice denied Bluetooth devices.
             DeviceAccessPolicy stored = DeviceAccessPolicy.SystemDefaultPolicy;
             BluetoothClass(stored).AccessControlList.Add(new AccessEntry { Entity = new User { Sid = AliceSid }, AccessLevel = DeviceAccessLevel.Deny });

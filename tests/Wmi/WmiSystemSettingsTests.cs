@@ -9,14 +9,11 @@ using Xunit;
 namespace Security.Tests.Wmi {
     /// <summary>Requests go through the provider's WMI entry points, as the SIAM host calls them.</summary>
     public class WmiSystemSettingsTests {
-        const string Devices = @"SYSTEM\CurrentControlSet\Services\flcdlock";
-        static readonly string PluginKey = (Environment.Is64BitOperatingSystem && Environment.Is64BitProcess ? @"SOFTWARE\Wow6432Node\" : @"SOFTWARE\")
-            + @"NorteNor\DPPT\Plugins\ClientConsole\MyDevice\DRARORO.DeviceAccessManager.User";
 
         public WmiSystemSettingsTests() {
-            Registry.LocalMachine.DeleteSubKeyTree(Devices, false);
-            Registry.LocalMachine.DeleteSubKeyTree(PluginKey, false);
-            Registry.LocalMachine.CreateSubKey(PluginKey).CreateSubKey("DRARORO.DeviceAccessManager.System").Close();
+            Registry.LocalMachine.DeleteSubKeyTree(TestRegistry.Service, false);
+            Registry.LocalMachine.DeleteSubKeyTree(TestRegistry.Plugins, false);
+            Registry.LocalMachine.CreateSubKey(TestRegistry.Plugins).CreateSubKey("DRARORO.DeviceAccessManager.System").Close();
             WmiSystemSettings.GetInstance();
         }
 
@@ -36,7 +33,7 @@ namespace Security.Tests.Wmi {
         }
 
         static bool SystemPageRegistered() {
-            using (var key = Registry.LocalMachine.OpenSubKey(PluginKey)) {
+            using (var key = Registry.LocalMachine.OpenSubKey(TestRegistry.Plugins)) {
                 return key.GetSubKeyNames().Contains("DRARORO.DeviceAccessManager.System", StringComparer.OrdinalIgnoreCase);
             }
         }
@@ -76,7 +73,7 @@ namespace Security.Tests.Wmi {
             Assert.True(new RegistryStorageAdapter().IsManagedCentrally);
             Assert.False(SystemPageRegistered());
             // No IsEnabled item: the put switches Device Access Manager on (the flag the services read).
-            using (var cache = Registry.LocalMachine.OpenSubKey(Devices + @"\Devices\Cache")) {
+            using (var cache = Registry.LocalMachine.OpenSubKey(TestRegistry.Service + @"\Devices\Cache")) {
                 Assert.Equal(1, cache.GetValue("Enabled"));
             }
         }
