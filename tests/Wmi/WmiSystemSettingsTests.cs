@@ -9,7 +9,6 @@ using Xunit;
 namespace Security.Tests.Wmi {
     /// <summary>Requests go through the provider's WMI entry points, as the SIAM host calls them.</summary>
     public class WmiSystemSettingsTests {
-
         public WmiSystemSettingsTests() {
             Registry.LocalMachine.DeleteSubKeyTree(TestRegistry.Service, false);
             Registry.LocalMachine.DeleteSubKeyTree(TestRegistry.Plugins, false);
