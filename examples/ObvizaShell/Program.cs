@@ -1,8 +1,9 @@
 /*
- * Does a console shell's part for NorteNor.OBVIZA.Framework and no more: merges the library's
- * resource dictionary into the application, lets Caliburn find the library's views, registers a few
- * of the library's extensions under the console menu's id in an Autofac container, resolves them
- * with GetChildrenExtensions and shows them in a group through Caliburn's WindowManager.
+ * Does a console shell's part for NorteNor.OBVIZA.Framework and no more: starts Caliburn's runtime,
+ * merges the library's resource dictionary into the application, lets Caliburn find the library's
+ * views, registers a few of the library's extensions under the console menu's id in an Autofac
+ * container, resolves them with GetChildrenExtensions and shows them in a group through Caliburn's
+ * WindowManager.
  */
 using System;
 using System.Windows;
@@ -18,6 +19,8 @@ namespace ObvizaShell
         public static void Main()
         {
             var application = new Application();
+            // Caliburn's runtime: its XAML platform provider (else it counts as design mode and sets no view's DataContext) and IoC
+            new Bootstrapper().Initialize();
             application.Resources.MergedDictionaries.Add(new ResourceDictionary
             {
                 Source = new Uri("pack://application:,,,/NorteNor.OBVIZA.Framework;component/Themes/Resources.xaml")
@@ -41,6 +44,10 @@ namespace ObvizaShell
                 menu.Configure("Console menu", container.GetChildrenExtensions(KnownIds.Console.Menu));
                 new WindowManager().ShowDialog(menu);
             }
+        }
+
+        private sealed class Bootstrapper : BootstrapperBase
+        {
         }
     }
 }

@@ -18,6 +18,9 @@ namespace SystemPageHost
         {
             Application application = new Application();
 
+            // Caliburn's runtime: its XAML platform provider (else it counts as design mode and sets no view's DataContext) and IoC
+            new Bootstrapper().Initialize();
+
             // Caliburn finds SystemPageView and the framework's MessageBoxView in these assemblies.
             AssemblySource.Instance.RegisterAssembly(typeof(SystemPageViewModel).Assembly).RegisterAssembly(typeof(MessageBoxViewModel).Assembly);
 
@@ -33,6 +36,10 @@ namespace SystemPageHost
                 { "Height", 700.0 }
             });
             application.Run();
+        }
+
+        private sealed class Bootstrapper : BootstrapperBase
+        {
         }
     }
 }
