@@ -19,6 +19,7 @@ namespace DRARORO.DeviceAccessManager
         private DeviceAccessPolicy currentPolicy;
         private ObservableCollection<JitaDeviceClass> jitaDeviceClasses;
         private ObservableCollection<DeviceClass> deviceClasses;
+        private ObservableCollection<Drive> drives;
         private bool isDurationColumnVisible;
         private bool isEditable;
         private bool isHelpTextExpanded;
@@ -113,6 +114,15 @@ namespace DRARORO.DeviceAccessManager
         {
             get { return this.deviceClasses; }
             private set { SetProperty(ref this.deviceClasses, value); }
+        }
+
+        /// <summary>
+        /// Gets the drives of the system policy, a fresh collection after each load
+        /// </summary>
+        public ObservableCollection<Drive> Drives
+        {
+            get { return this.drives; }
+            private set { SetProperty(ref this.drives, value); }
         }
 
         /// <summary>
@@ -228,7 +238,8 @@ namespace DRARORO.DeviceAccessManager
             this.IsEditable = !this.IsManagedCentrally;
             this.PostLoad(machinePolicy);
 
-            // raised after PostLoad has synchronized the drives
+            // after PostLoad has synchronized the drives
+            this.Drives = new ObservableCollection<Drive>(this.systemPolicy.Drives);
             this.OnPropertyChanged("SystemPolicy");
         }
 

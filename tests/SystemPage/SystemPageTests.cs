@@ -112,6 +112,18 @@ namespace Security.Tests.SystemPage {
         }
 
         [Fact]
+        public void RefreshShowsTheDrivesTheMachineGained() {
+            TestPage page = LoadedPage();
+            var shown = page.Drives;
+
+            machine.Drives.Add(new Drive { DriveLetter = @"F:\", DisplayName = @"F:\", IsEditable = true });
+            page.Refresh.Execute(null);
+
+            Assert.NotSame(shown, page.Drives);
+            Assert.Equal(new[] { @"E:\", @"F:\" }, page.Drives.Select(d => d.DriveLetter).ToArray());
+        }
+
+        [Fact]
         public void SwitchOnOffSwitchesTheEngineAndAuditsEachSwitch() {
             TestPage page = LoadedPage();
 
