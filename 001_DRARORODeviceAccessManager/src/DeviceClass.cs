@@ -445,9 +445,9 @@ namespace DRARORO.DeviceAccessManager
             foreach (var device in this.Devices)
             {
                 // Each device takes the class level from its first entry; the entries are marked
-                // unchanged, so a later merge skips them.
+                // changed, so a later merge carries them into the stored policy.
                 device.AccessControlList[0].AccessLevel = this.AccessControlList[0].AccessLevel;
-                device.AccessControlList[0].IsDirty = false;
+                device.AccessControlList[0].IsDirty = true;
             }
         }
 

@@ -176,10 +176,9 @@ namespace DRARORO.DeviceAccessManager
                                             var hpToolsFoldersValue = hpToolsKey.GetValue("HPToolsLabel") as string;
                                             if (!string.IsNullOrEmpty(hpToolsFoldersValue))
                                             {
-                                                // Substring match: the drive is checked further only
-                                                // when its volume label appears within the stored
-                                                // text.
-                                                if (hpToolsFoldersValue.Contains(deviceDrive.VolumeLabel))
+                                                // The drive is checked further only when its volume
+                                                // label is the stored label.
+                                                if (hpToolsFoldersValue == deviceDrive.VolumeLabel)
                                                 {
                                                     // The drive must also share a physical disk with the
                                                     // system drive to be forced through.

@@ -16,8 +16,7 @@ namespace DRARORO.DeviceAccessManager
         /// </summary>
         public Factory()
         {
-            // A failure is only traced, so every property from the one that threw onward stays
-            // null.
+            // A failure is traced and rethrown, so no factory is handed out with null services.
             try
             {
                 this.Runtime = new DeviceAccessManagerRuntime();
@@ -30,6 +29,7 @@ namespace DRARORO.DeviceAccessManager
             catch (System.Exception e)
             {
                 Utilities.Trace(e.ToString());
+                throw;
             }
         }
 

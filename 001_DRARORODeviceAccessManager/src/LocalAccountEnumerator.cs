@@ -67,6 +67,8 @@ namespace DRARORO.DeviceAccessManager
                             }
                         }
                     }
+
+                    child.Dispose();
                 }
             }
 

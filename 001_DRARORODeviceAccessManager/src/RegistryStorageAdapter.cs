@@ -102,9 +102,9 @@ namespace DRARORO.DeviceAccessManager
             }
             set
             {
-                // A null or empty value writes nothing and does not notify the driver, so the list
-                // already stored stays in place.
-                if (string.IsNullOrEmpty(value) == false)
+                // A null value writes nothing and does not notify the driver. An empty value
+                // stores and sends an empty list, so no drive stays a passthrough.
+                if (value != null)
                 {
                     using (RegistryKey subKey = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\flcdlock\Parameters"))
                     {
@@ -389,8 +389,8 @@ namespace DRARORO.DeviceAccessManager
                     passthroughDrives += drive.DriveLetter[0];
                 }
             }
-            // If no drive is marked as pass-through, the string is empty and the setter leaves the
-            // old stored list unchanged.
+            // If no drive is marked as pass-through, the string is empty and the setter clears the
+            // stored list.
             PassThroughDrives = passthroughDrives;
         }
 

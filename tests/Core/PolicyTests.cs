@@ -75,6 +75,12 @@ namespace Security.Tests.Core {
             Assert.Equal(30, merged.JitaDuration);
             Assert.Equal(DeviceAccessLevel.Deny, device.AccessControlList.Single(ae => ae.Entity.Sid == Users).AccessLevel);
             Assert.Equal(DeviceAccessLevel.Deny, policy.GetPolicy(user).NonJitaDeviceClasses.Find(dc => dc.UniqueId == DeviceClassGuids.Ports).Devices[0].AccessControlList[0].AccessLevel);
+
+            // Resetting the user's devices to the class level merges back as well.
+            DeviceAccessPolicy resetView = policy.GetPolicy(user);
+            resetView.NonJitaDeviceClasses.Find(dc => dc.UniqueId == DeviceClassGuids.Ports).ResetToSimplePolicy.Execute(null);
+            policy.MergePolicy(resetView);
+            Assert.Equal(DeviceAccessLevel.Allow, policy.GetPolicy(user).NonJitaDeviceClasses.Find(dc => dc.UniqueId == DeviceClassGuids.Ports).Devices[0].AccessControlList[0].AccessLevel);
         }
 
         [Fact]

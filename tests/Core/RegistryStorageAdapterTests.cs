@@ -54,6 +54,9 @@ namespace Security.Tests.Core {
             Assert.True(loaded.IsManagedCentrally);
             Assert.Equal(6, new RegistryStorageAdapter().StoredPolicyRevision);
             Assert.True(new RegistryStorageAdapter().IsManagedCentrally);
+
+            policy.Drives[0].IsPassthrough = false;
+            Assert.Empty(SavedAndLoaded(policy).Drives);
         }
 
         [Fact]
