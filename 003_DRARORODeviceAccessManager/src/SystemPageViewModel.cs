@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
 using System.Globalization;
-using System.Threading;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Input;
@@ -508,12 +507,12 @@ namespace DRARORO.DeviceAccessManager
                 // reload user list instead
                 this.Load(true);
 
-                // refresh
-                new Thread(new ThreadStart(() =>
+                // refresh, on the UI thread that owns the bound collections
+                Caliburn.Micro.Execute.BeginOnUIThread(() =>
                 {
                     this.CurrentEntity = this.Groups[0];
                     this.CurrentTab = 0;
-                })).Start();
+                });
             }
         }
 
@@ -612,13 +611,13 @@ namespace DRARORO.DeviceAccessManager
                         this.ShowMessage(Strings.Properties.Resources.WarningJitaPolicyChange, MessageBoxButton.OK);
                     }
 
-                    // The selection is moved back to the admin group on a separate thread once the
+                    // The selection is moved back to the admin group on the UI thread once the
                     // reset has been saved and announced.
-                    new Thread(new ThreadStart(() =>
+                    Caliburn.Micro.Execute.BeginOnUIThread(() =>
                     {
                         this.CurrentEntity = this.Groups[0];
                         this.CurrentTab = 0;
-                    })).Start();
+                    });
                 }
                 catch (SecureProductException)
                 {
