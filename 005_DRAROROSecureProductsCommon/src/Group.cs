@@ -16,7 +16,7 @@ namespace DRARORO.SecureProducts.Common {
             try {
                 Principal = null;
                 using (PrincipalContext context = new PrincipalContext(ContextType.Domain)) {
-                    Principal = GroupPrincipal.FindByIdentity(context, IdentityType.SamAccountName, groupName);
+                    Principal = GroupPrincipal.FindByIdentity(context, groupName.Contains("@") ? IdentityType.UserPrincipalName : IdentityType.SamAccountName, groupName);
                 }
             } catch (Exception ex) {
                 throw new SecureProductException(Resources.ErrorLookingUpGroup, groupName, ex.Message);

@@ -157,7 +157,7 @@ namespace DRARORO.SecureProducts.Common {
                     eventMessage = fullMessage;
                 }
 
-                Trace(eventMessage);
+                Trace("{0}", eventMessage);
                 WriteMessageToEventLog(eventMessage, messageType, eventId);
             } catch (Exception traceEx) {
                 try {
@@ -167,7 +167,7 @@ namespace DRARORO.SecureProducts.Common {
                             argMessages.AppendFormat(
                                 Resources.ArgumentFormatString,
                                 i + 1,
-                                messageArgs[i].ToString()
+                                Convert.ToString(messageArgs[i], CultureInfo.CurrentCulture)
                                 );
                         }
                     }
@@ -212,7 +212,8 @@ namespace DRARORO.SecureProducts.Common {
             traceBuilder.AppendLine(Resources.ExceptionDetailMessage);
             while (exceptionToLog != null) {
                 traceBuilder.AppendLine();
-                traceBuilder.AppendLine(exceptionToLog.Message);
+                // Braces are doubled so ReportError's formatting keeps the exception text as it is.
+                traceBuilder.AppendLine(exceptionToLog.Message.Replace("{", "{{").Replace("}", "}}"));
                 exceptionToLog = exceptionToLog.InnerException;
             }
             String finalMessage = this.ReportError(traceBuilder.ToString(), errorArgs);

@@ -181,6 +181,11 @@ namespace DRARORO.SecureProducts.Common {
         /// Gets or sets the users Windows identity
         /// </summary>
         private WindowsIdentity Identity { get; set; }
+
+        /// <summary>
+        /// True when IsInGroup created the Windows identity, so Dispose releases it
+        /// </summary>
+        private Boolean ownsIdentity;
         #endregion "Private Properties"
 
         #region "Public Methods/Functions"
@@ -197,6 +202,7 @@ namespace DRARORO.SecureProducts.Common {
             if (Exists) {
                 if (this.Identity == null) {
                     this.Identity = new WindowsIdentity(UserPrincipalName);
+                    this.ownsIdentity = true;
                 }
                 WindowsPrincipal principal = new WindowsPrincipal(this.Identity);
                 result = principal.IsInRole(groupName);
@@ -256,8 +262,13 @@ namespace DRARORO.SecureProducts.Common {
         protected virtual void Dispose(Boolean disposeAll) {
             if (disposeAll) {
                 if (Principal != null) {
+                    PrincipalContext context = Principal.Context;
                     Principal.Dispose();
+                    context.Dispose();
                     Principal = null;
+                }
+                if (ownsIdentity) {
+                    Identity.Dispose();
                 }
             }
         }
@@ -272,9 +283,9 @@ namespace DRARORO.SecureProducts.Common {
         private void FindUser(String identity, IdentityType identityType) {
             try {
                 Principal = null;
-                using (PrincipalContext context = new PrincipalContext(ContextType.Domain)) {
-                    Principal = UserPrincipal.FindByIdentity(context, identityType, identity);
-                }
+                // The principal reads through its context later (lockout state, groups), so the
+                // context lives until Dispose.
+                Principal = UserPrincipal.FindByIdentity(new PrincipalContext(ContextType.Domain), identityType, identity);
             } catch (Exception ex) {
                 throw new SecureProductException(Resources.ErrorLookingUpUser, identity, identityType, ex.Message);
             }
