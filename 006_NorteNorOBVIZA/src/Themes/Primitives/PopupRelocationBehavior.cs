@@ -51,10 +51,8 @@ namespace NorteNor.OBVIZA.Themes.Primitives
 
         private void Popup_Unloaded(object sender, RoutedEventArgs e)
         {
-            // Unloaded also drops the Loaded and Unloaded handlers, so after the first unload the
-            // behaviour does not subscribe again if the same popup loads later.
-            AssociatedObject.Loaded -= Popup_Loaded;
-            AssociatedObject.Unloaded -= Popup_Unloaded;
+            // The Loaded and Unloaded handlers stay until detaching, so a popup that loads again
+            // (its tab shown again, say) subscribes again.
             Unsubscribe((Popup)sender);
         }
 

@@ -70,13 +70,13 @@ namespace NorteNor.OBVIZA.Themes.Primitives
                 }
 
                 // Align vertically
-                double y = (ActualHeight
+                double y = BorderThickness.Top + Padding.Top + (ActualHeight
                     - BorderThickness.Top - BorderThickness.Bottom
                     - Padding.Top - Padding.Bottom
                     - text.Height) / 2;
 
                 // Example for y: ActualHeight 30, borders 1+1, padding 2+2 and text height 16 give
-                // (30-2-4-16)/2 = 4.
+                // 1+2+(30-2-4-16)/2 = 7.
                 drawingContext.DrawText(text, new Point(x, y));
                 x += text.WidthIncludingTrailingWhitespace;
             }
