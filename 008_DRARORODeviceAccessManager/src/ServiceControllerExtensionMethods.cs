@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 using System.ServiceProcess;
 using System.Management;
@@ -19,9 +20,9 @@ namespace DRARORO.DeviceAccessManager
             ServiceStartMode startMode = ServiceStartMode.Unknown;
             try
             {
-                // Kernel drivers are exposed by WMI as Win32_SystemDriver, not Win32_Service, so
-                // the class must match the service type or the lookup finds nothing.
-                string className = controller.ServiceType == ServiceType.KernelDriver ? "Win32_SystemDriver" : "Win32_Service";
+                // Kernel and file system drivers are exposed by WMI as Win32_SystemDriver, not
+                // Win32_Service, so the class must match the service type or the lookup finds nothing.
+                string className = (controller.ServiceType & (ServiceType.KernelDriver | ServiceType.FileSystemDriver)) != 0 ? "Win32_SystemDriver" : "Win32_Service";
                 using (var service = new ManagementObject(@"\root\cimv2", string.Format(CultureInfo.InvariantCulture, "{0}.Name='{1}'", className, controller.ServiceName), null))
                 {
                     // WMI reports "Auto", "Manual", "Disabled" and so on, which parse straight
@@ -44,28 +45,28 @@ namespace DRARORO.DeviceAccessManager
         /// </summary>
         /// <param name="controller">The service controller for which to set the start mode.</param>
         /// <param name="startMode">The new start mode for the service.</param>
+        /// <exception cref="InvalidOperationException">WMI refused the change; a failing WMI call throws its own error.</exception>
         public static void SetStartMode(this ServiceController controller, ServiceStartMode startMode)
         {
-            try
+            string className = (controller.ServiceType & (ServiceType.KernelDriver | ServiceType.FileSystemDriver)) != 0 ? "Win32_SystemDriver" : "Win32_Service";
+            using (var service = new ManagementObject(@"\root\cimv2", string.Format(CultureInfo.InvariantCulture, "{0}.Name='{1}'", className, controller.ServiceName), null))
             {
-                string className = controller.ServiceType == ServiceType.KernelDriver ? "Win32_SystemDriver" : "Win32_Service";
-                using (var service = new ManagementObject(@"\root\cimv2", string.Format(CultureInfo.InvariantCulture, "{0}.Name='{1}'", className, controller.ServiceName), null))
+                using (var args = service.GetMethodParameters("ChangeStartMode"))
                 {
-                    using (var args = service.GetMethodParameters("ChangeStartMode"))
+                    // ChangeStartMode wants "Automatic" where the enum name is "Auto"; the
+                    // other enum names pass through unchanged.
+                    args["StartMode"] = (startMode == ServiceStartMode.Auto) ? "Automatic" : startMode.ToString();
+                    // A refused change comes back as a nonzero return code (2: access denied).
+                    using (var result = service.InvokeMethod("ChangeStartMode", args, null))
                     {
-                        // ChangeStartMode wants "Automatic" where the enum name is "Auto"; the
-                        // other enum names pass through unchanged.
-                        args["StartMode"] = (startMode == ServiceStartMode.Auto) ? "Automatic" : startMode.ToString();
-                        // The WMI return code is not checked, so a refused change fails silently,
-                        // just as an exception does.
-                        service.InvokeMethod("ChangeStartMode", args, null);
+                        uint returnValue = (uint)result["ReturnValue"];
+                        if (returnValue != 0)
+                        {
+                            throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "ChangeStartMode of {0} returned {1}.", controller.ServiceName, returnValue));
+                        }
                     }
                 }
             }
-            catch
-            {
-                // No-Op: just don't change the start mode.
-            }
-        }       
+        }
     }
 }

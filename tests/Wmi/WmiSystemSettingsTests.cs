@@ -75,6 +75,8 @@ namespace Security.Tests.Wmi {
             using (var cache = Registry.LocalMachine.OpenSubKey(TestRegistry.Service + @"\Devices\Cache")) {
                 Assert.Equal(1, cache.GetValue("Enabled"));
             }
+            // A start mode that WMI can't change (here: no such service) is reported, not taken for done.
+            Assert.ThrowsAny<Exception>(() => new System.ServiceProcess.ServiceController("NoSuchService").SetStartMode(ServiceStartMode.Auto));
         }
 
         [Fact]
