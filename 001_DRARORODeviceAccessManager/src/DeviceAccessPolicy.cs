@@ -143,25 +143,25 @@ namespace DRARORO.DeviceAccessManager
             {
                 bool isDefaultPolicy = true;
 
-                foreach (var policy in JitaDeviceClasses)
+                foreach (var deviceClass in JitaDeviceClasses)
                 {
                     // A single entry can never make a class non-default by user presence alone.
                     // The user check only applies when a list holds two or more entries.
-                    if (policy.AccessControlList.Count > 1)
+                    if (deviceClass.AccessControlList.Count > 1)
                     {
-                        if (policy.AccessControlList.Exists(ace => ace.Entity is User))
+                        if (deviceClass.AccessControlList.Exists(ace => ace.Entity is User))
                         {
                             isDefaultPolicy = false;
                             break;
                         }
                     }
 
-                    if (policy.UniqueId == DeviceClassGuids.CdDvd)
+                    if (deviceClass.UniqueId == DeviceClassGuids.CdDvd)
                     {
                         // CD/DVD is judged only against AllowFull and skips the AllowJita test
                         // below. Every entry must match, and an empty list passes because
                         // TrueForAll is true on an empty list.
-                        if (policy.AccessControlList.TrueForAll(ace => ace.AccessLevel == DeviceAccessLevel.AllowFull)) continue;
+                        if (deviceClass.AccessControlList.TrueForAll(ace => ace.AccessLevel == DeviceAccessLevel.AllowFull)) continue;
 
                         isDefaultPolicy = false;
                         break;
@@ -170,7 +170,7 @@ namespace DRARORO.DeviceAccessManager
                     // The cast assumes every entry in a JITA class list is a JitaAccessEntry. A
                     // plain AccessEntry here would throw InvalidCastException. An empty list
                     // counts as default.
-                    if (policy.AccessControlList.TrueForAll(ace => ace.AccessLevel == DeviceAccessLevel.AllowJita && ((JitaAccessEntry)ace).JitaDuration == 15)) continue;
+                    if (deviceClass.AccessControlList.TrueForAll(ace => ace.AccessLevel == DeviceAccessLevel.AllowJita && ((JitaAccessEntry)ace).JitaDuration == 15)) continue;
 
                     isDefaultPolicy = false;
                     break;

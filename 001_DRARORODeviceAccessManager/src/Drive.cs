@@ -173,12 +173,12 @@ namespace DRARORO.DeviceAccessManager
                                     {
                                         try
                                         {
-                                            var hpToolsFoldersValue = hpToolsKey.GetValue("HPToolsLabel") as string;
-                                            if (!string.IsNullOrEmpty(hpToolsFoldersValue))
+                                            var hpToolsLabel = hpToolsKey.GetValue("HPToolsLabel") as string;
+                                            if (!string.IsNullOrEmpty(hpToolsLabel))
                                             {
                                                 // The drive is checked further only when its volume
                                                 // label is the stored label.
-                                                if (hpToolsFoldersValue == deviceDrive.VolumeLabel)
+                                                if (hpToolsLabel == deviceDrive.VolumeLabel)
                                                 {
                                                     // The drive must also share a physical disk with the
                                                     // system drive to be forced through.

@@ -36,9 +36,9 @@ namespace DRARORO.DeviceAccessManager
         {
             List<User> users = new List<User>();
             // The WinNT provider lists the local users and groups of this machine.
-            using (DirectoryEntry buildInGroups = new DirectoryEntry("WinNT://" + System.Environment.MachineName + ",computer"))
+            using (DirectoryEntry computer = new DirectoryEntry("WinNT://" + System.Environment.MachineName + ",computer"))
             {
-                foreach (DirectoryEntry child in buildInGroups.Children)
+                foreach (DirectoryEntry child in computer.Children)
                 {
                     if (child.SchemaClassName == "User")
                     {

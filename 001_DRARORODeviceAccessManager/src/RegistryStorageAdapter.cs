@@ -165,23 +165,23 @@ namespace DRARORO.DeviceAccessManager
                 }
 
                 using (RegistryKey jitaKeyRO = Registry.LocalMachine.OpenSubKey(Location + "JITA"))
-                using (RegistryKey cacheKeyR0 = Registry.LocalMachine.OpenSubKey(Location + "Cache"))
+                using (RegistryKey cacheKeyRO = Registry.LocalMachine.OpenSubKey(Location + "Cache"))
                 {
                     // If either the Cache key or the JITA key is missing, no device classes are
                     // loaded at all.
-                    if (cacheKeyR0 != null && jitaKeyRO != null)
+                    if (cacheKeyRO != null && jitaKeyRO != null)
                     {
                         // Both the Cache and the JITA keys hold values named after the device class guid, optionally
                         // followed by a device name.  Special values (see SpecialRegValueNames.IgnoreOnLoad) are skipped.
 
-                        foreach (string regValueName in cacheKeyR0.GetValueNames())
+                        foreach (string regValueName in cacheKeyRO.GetValueNames())
                         {
                             // Names are upper-cased with the invariant culture because the ignore
                             // list holds upper-case names.
                             if (!SpecialRegValueNames.IgnoreOnLoad.Contains(regValueName.ToUpper(CultureInfo.InvariantCulture)))
                             {
 
-                                string cacheSddlString = cacheKeyR0.GetValue(regValueName) as string;
+                                string cacheSddlString = cacheKeyRO.GetValue(regValueName) as string;
                                 // Entries whose SDDL yields no ACEs are skipped entirely, so such
                                 // a class is never created.
                                 if (AccessControlListFromString(cacheSddlString).Count > 0)
@@ -632,7 +632,7 @@ namespace DRARORO.DeviceAccessManager
         static JitaAccessEntry JitaAceFromString(string aceSddl)
         {
             // (ownerSid,E=<enabled>,D=num,X=<exempt>)
-            JitaAccessEntry jtie = new JitaAccessEntry();
+            JitaAccessEntry jitaAce = new JitaAccessEntry();
 
             if (!string.IsNullOrEmpty(aceSddl))
             {
@@ -641,22 +641,22 @@ namespace DRARORO.DeviceAccessManager
                 // defaults. The X part is never read.
                 if (aceComponents.Length > 3)
                 {
-                    jtie.AccessLevel = (DeviceAccessLevel)(aceComponents[1] == "E=t" ? (int)DeviceAccessLevel.AllowJita : (int)DeviceAccessLevel.Deny);
+                    jitaAce.AccessLevel = (DeviceAccessLevel)(aceComponents[1] == "E=t" ? (int)DeviceAccessLevel.AllowJita : (int)DeviceAccessLevel.Deny);
                     string sid = aceComponents[0];
                     if (sid == WellKnownSids.Administrators || sid == WellKnownSids.Users)
                     {
-                        jtie.Entity = new Group { Sid = sid };
+                        jitaAce.Entity = new Group { Sid = sid };
                     }
                     else
                     {
-                        jtie.Entity = new User { Sid = sid };
+                        jitaAce.Entity = new User { Sid = sid };
                     }
                     // The leading "D=" is skipped, so "D=60" gives 60. Text that is not a number
                     // throws FormatException.
-                    jtie.JitaDuration = int.Parse(aceComponents[2].Substring(2), CultureInfo.InvariantCulture);
+                    jitaAce.JitaDuration = int.Parse(aceComponents[2].Substring(2), CultureInfo.InvariantCulture);
                 }
             }
-            return jtie;
+            return jitaAce;
         }
 
         #endregion
