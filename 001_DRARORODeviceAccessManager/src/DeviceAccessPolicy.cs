@@ -585,8 +585,7 @@ namespace DRARORO.DeviceAccessManager
             // machineConfig, not as copies, and get SetIcon first.
             foreach (var deviceClass in machineConfig.NonJitaDeviceClasses)
             {
-                DeviceClass deviceClass1 = deviceClass;
-                DeviceClass policyDeviceClass = NonJitaDeviceClasses.Find(dc => dc.UniqueId == deviceClass1.UniqueId);
+                DeviceClass policyDeviceClass = NonJitaDeviceClasses.Find(dc => dc.UniqueId == deviceClass.UniqueId);
                 if (policyDeviceClass == null)
                 {
                     deviceClass.SetIcon();
@@ -795,15 +794,13 @@ namespace DRARORO.DeviceAccessManager
                 GetPolicy(userOrGroup).CheckForWarnings(userOrGroup);
             }
 
-            Group group;
             // The group-has-users-with-own-policy note is appended only when the group has no
             // warning of its own. At most one message is shown per group.
             if (!Group.AdminGroup.IsWarningMessagePresent)
             {
                 if (Group.AdminGroup.Members.Exists(u => u.IsWarningMessagePresent))
                 {
-                    group = Group.AdminGroup;
-                    group.WarningMessage += string.Format(CultureInfo.CurrentCulture, Resources.WarningGroupHasUsersWithOwnPolicy, Group.AdminGroup.DisplayName);
+                    Group.AdminGroup.WarningMessage += string.Format(CultureInfo.CurrentCulture, Resources.WarningGroupHasUsersWithOwnPolicy, Group.AdminGroup.DisplayName);
                 }
             }
 
@@ -811,8 +808,7 @@ namespace DRARORO.DeviceAccessManager
             {
                 if (Group.NonAdminGroup.Members.Exists(u => u.IsWarningMessagePresent))
                 {
-                    group = Group.NonAdminGroup;
-                    group.WarningMessage += string.Format(CultureInfo.CurrentCulture, Resources.WarningGroupHasUsersWithOwnPolicy, Group.NonAdminGroup.DisplayName);
+                    Group.NonAdminGroup.WarningMessage += string.Format(CultureInfo.CurrentCulture, Resources.WarningGroupHasUsersWithOwnPolicy, Group.NonAdminGroup.DisplayName);
                 }
             }
         }
