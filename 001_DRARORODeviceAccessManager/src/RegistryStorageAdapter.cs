@@ -598,7 +598,7 @@ namespace DRARORO.DeviceAccessManager
                     {
                         // In JITA mode an allow becomes AllowFull, and otherwise plain Allow.
                         // Every other type becomes Deny.
-                        ace.AccessLevel = (DeviceAccessLevel)(aceComponents[0] == "A" ? (int)DeviceAccessLevel.AllowFull : (int)DeviceAccessLevel.Deny);
+                        ace.AccessLevel = aceComponents[0] == "A" ? DeviceAccessLevel.AllowFull : DeviceAccessLevel.Deny;
                         if (ace.AccessLevel == DeviceAccessLevel.AllowFull)
                         {
                             if (aceComponents[2] == "0x000d0156")
@@ -610,7 +610,7 @@ namespace DRARORO.DeviceAccessManager
                     }
                     else
                     {
-                        ace.AccessLevel = (DeviceAccessLevel) (aceComponents[0] == "A" ? (int) DeviceAccessLevel.Allow : (int) DeviceAccessLevel.Deny);
+                        ace.AccessLevel = aceComponents[0] == "A" ? DeviceAccessLevel.Allow : DeviceAccessLevel.Deny;
                     }
 
                     string sid = aceComponents[5];
@@ -641,7 +641,7 @@ namespace DRARORO.DeviceAccessManager
                 // defaults. The X part is never read.
                 if (aceComponents.Length > 3)
                 {
-                    jitaAce.AccessLevel = (DeviceAccessLevel)(aceComponents[1] == "E=t" ? (int)DeviceAccessLevel.AllowJita : (int)DeviceAccessLevel.Deny);
+                    jitaAce.AccessLevel = aceComponents[1] == "E=t" ? DeviceAccessLevel.AllowJita : DeviceAccessLevel.Deny;
                     string sid = aceComponents[0];
                     if (sid == WellKnownSids.Administrators || sid == WellKnownSids.Users)
                     {
