@@ -49,13 +49,13 @@ namespace DRARORO.DeviceAccessManager
             {
                 retVal = 1;
             }
-            else if (x.Entity.Sid == "S-1-5-32-544")
+            else if (x.Entity.Sid == WellKnownSids.Administrators)
             {
-                retVal = y.Entity.Sid == "S-1-5-32-544" ? 0 : -1;
+                retVal = y.Entity.Sid == WellKnownSids.Administrators ? 0 : -1;
             }
             else
             {
-                retVal = y.Entity.Sid == "S-1-5-32-544" ? 1 : 0;
+                retVal = y.Entity.Sid == WellKnownSids.Administrators ? 1 : 0;
             }
 
             return retVal;

@@ -83,13 +83,13 @@ namespace DRARORO.DeviceAccessManager
                 // in the ACL in the policy for Deny objects of BUILTIN\Users, so
                 // administrators would always have access to all resources
                 //
-                if (group.Sid == "S-1-5-32-545" && accessLevel == DeviceAccessLevel.Deny)
+                if (group.Sid == WellKnownSids.Users && accessLevel == DeviceAccessLevel.Deny)
                 {
                     // Adding a Deny for BUILTIN\Users (S-1-5-32-545) when Users has no entry first
                     // ensures Administrators has an Allow entry, and the sort below places it
                     // ahead of Users. An existing Administrators entry, even a Deny, is left
                     // untouched.
-                    existing = this.AccessControlList.Find(ace => ace.Entity.Sid == "S-1-5-32-544");
+                    existing = this.AccessControlList.Find(ace => ace.Entity.Sid == WellKnownSids.Administrators);
 
                     if (existing == null)
                     {
@@ -121,7 +121,7 @@ namespace DRARORO.DeviceAccessManager
             //
             // When resetting a group ...
             //
-            if (group.Sid == "S-1-5-32-544")
+            if (group.Sid == WellKnownSids.Administrators)
             {
                 //
                 // If the group is admins, clear all admin type user overrides
@@ -157,7 +157,7 @@ namespace DRARORO.DeviceAccessManager
             //
             // When resetting a group...
             //
-            if (group.Sid == "S-1-5-32-544")
+            if (group.Sid == WellKnownSids.Administrators)
             {
                 //
                 // If the group is admins, clear all admin type user overrides
@@ -219,8 +219,8 @@ namespace DRARORO.DeviceAccessManager
             var exists = this.AccessControlList.Find(ae => ae.Entity.Sid == entity.Sid);
             // Both group entries are found up front and either may be null. A user without an own
             // entry then gets null if the matching group has no entry.
-            var adminGroupEntry = this.AccessControlList.Find(ae => ae.Entity.Sid == "S-1-5-32-544");
-            var userGroupEntry = this.AccessControlList.Find(ae => ae.Entity.Sid == "S-1-5-32-545");
+            var adminGroupEntry = this.AccessControlList.Find(ae => ae.Entity.Sid == WellKnownSids.Administrators);
+            var userGroupEntry = this.AccessControlList.Find(ae => ae.Entity.Sid == WellKnownSids.Users);
 
             //
             // If the account does not have an entry, merge in the SIDs for

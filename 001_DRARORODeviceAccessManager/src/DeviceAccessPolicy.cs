@@ -206,7 +206,7 @@ namespace DRARORO.DeviceAccessManager
                 // S-1-5-32-544 is the well-known SID of the built-in Administrators group. The
                 // lookup is by SID, so an existing entry is never replaced or duplicated, whatever
                 // its access level.
-                if (!deviceClass.AccessControlList.Exists(ae => ae.Entity.Sid == "S-1-5-32-544"))
+                if (!deviceClass.AccessControlList.Exists(ae => ae.Entity.Sid == WellKnownSids.Administrators))
                 {
                     Utilities.Trace("Adding missing ACE for Administrators to JITA device class {0}", deviceClass.UniqueId);
                     // JitaDuration -1 goes with AllowFull here. ResetToDefault later rewrites
@@ -215,7 +215,7 @@ namespace DRARORO.DeviceAccessManager
                 }
 
                 // S-1-5-32-545 is the well-known SID of the built-in Users group.
-                if (!deviceClass.AccessControlList.Exists(ae => ae.Entity.Sid == "S-1-5-32-545"))
+                if (!deviceClass.AccessControlList.Exists(ae => ae.Entity.Sid == WellKnownSids.Users))
                 {
                     Utilities.Trace("Adding missing ACE for Users to JITA device class {0}", deviceClass.UniqueId);
                     deviceClass.AccessControlList.Add(new JitaAccessEntry { Entity = Group.NonAdminGroup, AccessLevel = DeviceAccessLevel.AllowFull, JitaDuration = -1 });
@@ -229,13 +229,13 @@ namespace DRARORO.DeviceAccessManager
 
             foreach (var deviceClass in NonJitaDeviceClasses)
             {
-                if (!deviceClass.AccessControlList.Exists(ae => ae.Entity.Sid == "S-1-5-32-544"))
+                if (!deviceClass.AccessControlList.Exists(ae => ae.Entity.Sid == WellKnownSids.Administrators))
                 {
                     Utilities.Trace("Adding missing ACE for Administrators to non-JITA device class {0}", deviceClass.UniqueId);
                     deviceClass.AccessControlList.Add(new AccessEntry { Entity = Group.AdminGroup, AccessLevel = DeviceAccessLevel.Allow });
                 }
 
-                if (!deviceClass.AccessControlList.Exists(ae => ae.Entity.Sid == "S-1-5-32-545"))
+                if (!deviceClass.AccessControlList.Exists(ae => ae.Entity.Sid == WellKnownSids.Users))
                 {
                     Utilities.Trace("Adding missing ACE for Users to non-JITA device class {0}", deviceClass.UniqueId);
                     deviceClass.AccessControlList.Add(new AccessEntry { Entity = Group.NonAdminGroup, AccessLevel = DeviceAccessLevel.Allow });
@@ -970,7 +970,7 @@ namespace DRARORO.DeviceAccessManager
 
             // Only the user's own built-in group is considered: Administrators for admins, Users
             // otherwise.
-            string groupSid = user.IsAdmin ? "S-1-5-32-544" : "S-1-5-32-545";
+            string groupSid = user.IsAdmin ? WellKnownSids.Administrators : WellKnownSids.Users;
             foreach (var deviceClass in NonJitaDeviceClasses)
             {
                 // On simple-screen classes, class-level entries, including Deny, are allowed. Only

@@ -14,12 +14,12 @@ namespace DRARORO.DeviceAccessManager
         /// <summary>
         /// Represents the All Administrators group
         /// </summary>
-        private static Group adminGroup = CreateGroup("S-1-5-32-544", Resources.AllAdministrators);
+        private static Group adminGroup = CreateGroup(WellKnownSids.Administrators, Resources.AllAdministrators);
 
         /// <summary>
         /// Represents the All Standard Users group
         /// </summary>
-        private static Group nonAdminGroup = CreateGroup("S-1-5-32-545", Resources.AllUsers);
+        private static Group nonAdminGroup = CreateGroup(WellKnownSids.Users, Resources.AllUsers);
         /// <summary>
         /// Backing field for the tree node's expanded state, with change notification.
         /// </summary>

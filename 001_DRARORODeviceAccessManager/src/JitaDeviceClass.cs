@@ -124,7 +124,7 @@ namespace DRARORO.DeviceAccessManager
                 accessEntryToUpdate.JitaDuration = accessEntry.JitaDuration;
 
                 // Remove any entries of a user vs. group, since if Admin group is selected will then override the user entry set previously
-                if (group.Sid == "S-1-5-32-544")
+                if (group.Sid == WellKnownSids.Administrators)
                 {
                     // The group setting takes over for its members, so the matching user entries
                     // are dropped; any group other than admins clears the non-admin users.

@@ -53,7 +53,7 @@ namespace DRARORO.DeviceAccessManager
                     {
                         // Only direct user members of the built-in Administrators group are
                         // recorded; nested groups are not expanded.
-                        if (LocalAccountEnumerator.GetSidSddl(child) == "S-1-5-32-544")
+                        if (LocalAccountEnumerator.GetSidSddl(child) == WellKnownSids.Administrators)
                         {
                             foreach (object innerChild in (System.Collections.IEnumerable)child.Invoke("Members", null))
                             {
