@@ -216,7 +216,7 @@ namespace DRARORO.DeviceAccessManager
             AccessEntry accessEntryForEntity = null;
 
             // Check to see if the specified account has an entry
-            var exists = this.AccessControlList.Find(ae => ae.Entity.Sid == entity.Sid);
+            var accountEntry = this.AccessControlList.Find(ae => ae.Entity.Sid == entity.Sid);
             // Both group entries are found up front and either may be null. A user without an own
             // entry then gets null if the matching group has no entry.
             var adminGroupEntry = this.AccessControlList.Find(ae => ae.Entity.Sid == WellKnownSids.Administrators);
@@ -229,7 +229,7 @@ namespace DRARORO.DeviceAccessManager
             //
             // If the account HAS an entry, just use the access entry specified for that account
             //
-            if (exists == null)
+            if (accountEntry == null)
             {
                 //
                 // Make sure the object is of the correct type specified
@@ -258,7 +258,7 @@ namespace DRARORO.DeviceAccessManager
                 //
                 // Use the located access control information
                 //
-                accessEntryForEntity = AccessResource.CopyAccess(exists, false);
+                accessEntryForEntity = AccessResource.CopyAccess(accountEntry, false);
             }
 
             // Null means nothing here applies: a group without its own entry, or a user whose
