@@ -274,14 +274,14 @@ namespace DRARORO.DeviceAccessManager
                 {
                     DisplayNameAlias = Group.AdminGroup.DisplayNameAlias,
                     DisplayName = Group.AdminGroup.DisplayName,
-                    Sid = "S-1-5-32-544"
+                    Sid = WellKnownSids.Administrators
                 });
                 Group.NonAdminGroup.Members.Clear();
                 Group.NonAdminGroup.Members.Add(new Group()
                 {
                     DisplayNameAlias = Group.NonAdminGroup.DisplayNameAlias,
                     DisplayName = Group.NonAdminGroup.DisplayName,
-                    Sid = "S-1-5-32-545"
+                    Sid = WellKnownSids.Users
                 });
 
                 // Only the advanced view lists individual users under each group. The simple view
