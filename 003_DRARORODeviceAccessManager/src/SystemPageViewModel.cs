@@ -989,8 +989,8 @@ namespace DRARORO.DeviceAccessManager
             foreach (var deviceClass in this.SystemPolicy.JitaDeviceClasses)
             {
                 // Find the device class in the current policy
-                var currentPolicyDevice = this.CurrentPolicy.JitaDeviceClasses.Find(dc => dc.UniqueId == deviceClass.UniqueId);
-                currentPolicyDevice.WarningMessage = string.Empty;
+                var currentPolicyDeviceClass = this.CurrentPolicy.JitaDeviceClasses.Find(dc => dc.UniqueId == deviceClass.UniqueId);
+                currentPolicyDeviceClass.WarningMessage = string.Empty;
                 // Any user entry on a class can't be shown in simple view. The class is flagged,
                 // along with the group that user belongs to.
                 foreach (AccessEntry entry in deviceClass.AccessControlList)
@@ -998,7 +998,7 @@ namespace DRARORO.DeviceAccessManager
                     if (entry.Entity as User != null)
                     {
                         // Mark it in the current policy device class
-                        currentPolicyDevice.WarningMessage = Strings.Properties.Resources.WarningPolicyCannotBeShownInSimpleView;
+                        currentPolicyDeviceClass.WarningMessage = Strings.Properties.Resources.WarningPolicyCannotBeShownInSimpleView;
                         User user = entry.Entity as User;
                         if (user.IsAdmin)
                         {
@@ -1018,14 +1018,14 @@ namespace DRARORO.DeviceAccessManager
                 if (DeviceClassGuids.NonJitaSimpleDeviceClassGuids.Contains(deviceClass.UniqueId))
                 {
                     // Find the device class in the current policy
-                    var currentPolicyDevice = this.CurrentPolicy.NonJitaDeviceClasses.Find(dc => dc.UniqueId == deviceClass.UniqueId);
-                    currentPolicyDevice.WarningMessage = string.Empty;
+                    var currentPolicyDeviceClass = this.CurrentPolicy.NonJitaDeviceClasses.Find(dc => dc.UniqueId == deviceClass.UniqueId);
+                    currentPolicyDeviceClass.WarningMessage = string.Empty;
                     foreach (AccessEntry entry in deviceClass.AccessControlList)
                     {
                         if (entry.Entity as User != null)
                         {
                             // Mark it in the current policy device class
-                            currentPolicyDevice.WarningMessage = Strings.Properties.Resources.WarningPolicyCannotBeShownInSimpleView;
+                            currentPolicyDeviceClass.WarningMessage = Strings.Properties.Resources.WarningPolicyCannotBeShownInSimpleView;
                             User user = entry.Entity as User;
                             if (user.IsAdmin)
                             {
@@ -1044,7 +1044,7 @@ namespace DRARORO.DeviceAccessManager
                         // view. A group entry flags that group entity directly.
                         foreach (AccessEntry entry in device.AccessControlList)
                         {
-                            currentPolicyDevice.WarningMessage = Strings.Properties.Resources.WarningPolicyCannotBeShownInSimpleView;
+                            currentPolicyDeviceClass.WarningMessage = Strings.Properties.Resources.WarningPolicyCannotBeShownInSimpleView;
                             User user = entry.Entity as User;
                             if (user == null)
                             {
