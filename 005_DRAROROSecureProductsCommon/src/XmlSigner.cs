@@ -109,7 +109,7 @@ namespace DRARORO.SecureProducts.Common {
             try {
                 signingXml = new XmlDocument();
                 signingXml.XmlResolver = null;
-                signingXml.InnerXml = xml.ToString();
+                signingXml.InnerXml = xml;
             } catch (XmlException ex) {
                 throw new SecureProductException(Resources.ErrorInvalidXmlString, ex);
             }
@@ -131,7 +131,7 @@ namespace DRARORO.SecureProducts.Common {
                 throw new SecureProductException(Resources.ErrorSigningXml, ex);
             }
 
-            return signingXml.OuterXml.ToString();
+            return signingXml.OuterXml;
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace DRARORO.SecureProducts.Common {
             try {
                 xmlDocument = new XmlDocument();
                 xmlDocument.XmlResolver = null;
-                xmlDocument.InnerXml = xml.ToString();
+                xmlDocument.InnerXml = xml;
             } catch (XmlException ex) {
                 throw new SecureProductException(Resources.ErrorInvalidXmlString, ex);
             }
@@ -166,7 +166,7 @@ namespace DRARORO.SecureProducts.Common {
             catch (SystemException ex) {
                 throw new SecureProductException(Resources.ErrorEncryptingXml, ex);
             }
-            return xmlDocument.OuterXml.ToString();
+            return xmlDocument.OuterXml;
         }
 
         /// <summary>
@@ -182,7 +182,7 @@ namespace DRARORO.SecureProducts.Common {
             try {
                 xmlDocument = new XmlDocument();
                 xmlDocument.XmlResolver = null;
-                xmlDocument.InnerXml = encryptedXml.ToString();
+                xmlDocument.InnerXml = encryptedXml;
             } catch (XmlException ex) {
                 throw new SecureProductException(Resources.ErrorInvalidXmlString, ex);
             }
@@ -199,7 +199,7 @@ namespace DRARORO.SecureProducts.Common {
             catch (SystemException ex) {
                 throw new SecureProductException(Resources.ErrorDecryptingXml, ex);
             }
-            return xmlDocument.OuterXml.ToString();
+            return xmlDocument.OuterXml;
         }
 
         /// <summary>
