@@ -7,7 +7,7 @@ using NorteNor.OBVIZA.Framework.Properties;
 
 namespace NorteNor.OBVIZA
 {
-    [Extension("256C0D53-115D-43C7-A7A1-BD218FF2BDD0", "A4B1D6E7-0B5C-4990-BD53-AC0F2C3B35C9", Order = 500)]
+    [Extension("256C0D53-115D-43C7-A7A1-BD218FF2BDD0", KnownIds.Console.Information, Order = 500)]
     public class CounterCriticalViewModel : Screen, IExtension
     {
         int _count;

@@ -5,7 +5,7 @@ using Caliburn.Micro;
 
 namespace NorteNor.OBVIZA
 {
-	[Extension("FC7F2534-A787-4737-9F97-50B9D22437C6", "A4B1D6E7-0B5C-4990-BD53-AC0F2C3B35C9", Order = 1000)]
+	[Extension("FC7F2534-A787-4737-9F97-50B9D22437C6", KnownIds.Console.Information, Order = 1000)]
 	public class CounterWarningViewModel : Screen, IExtension
 	{
 		public CounterWarningViewModel(INotificationManager notificationManager)

@@ -25,7 +25,7 @@ namespace NorteNor.OBVIZA
 
         public override void DeactivateItem(object item, bool close)
         {
-            navigationManager.NavigateToAsync("E8DB6B0A-D1E1-451E-9C49-743417F98E18");
+            navigationManager.NavigateToAsync(KnownIds.Console.Home);
         }
 
         public void Configure([CanBeNull] string displayName, [NotNull, ItemNotNull] IEnumerable<IExtension> items)
