@@ -21,7 +21,7 @@ namespace NorteNor.OBVIZA
 				return;
 			}
 
-			if ((this.GetTemplateChild("PART_Icon") as System.Windows.Shapes.Path) is System.Windows.Shapes.Path path)
+			if (this.GetTemplateChild("PART_Icon") is System.Windows.Shapes.Path path)
 			{
 				if (viewModel.Icon != null)
 				{
