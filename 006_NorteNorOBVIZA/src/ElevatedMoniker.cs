@@ -49,8 +49,7 @@ namespace NorteNor.OBVIZA
                 hwnd = windowHandle,
                 dwClassContext = 0x4 // CLSCTX_LOCAL_SERVER
             };
-            var obj = CoGetObject("Elevation:Administrator!new:" + clsid.ToString("B"), ref bindOpts, iid);
-            return (TInterface)obj;
+            return (TInterface)CoGetObject("Elevation:Administrator!new:" + clsid.ToString("B"), ref bindOpts, iid);
         }
 
         public static TInterface CreateObjectOutOfProc<TInterface, TClass>(out EventWaitHandle waitHandle)

@@ -27,11 +27,9 @@ namespace NorteNor.OBVIZA
                 if (guidAttr == null) throw new ArgumentException("Type must contain GuidAttribute.", nameof(TClass));
 
                 var path = Registry.GetValue($@"HKEY_LOCAL_MACHINE\Software\Classes\CLSID\{new Guid(guidAttr.Value):B}\LocalServer32", string.Empty, null) as string;
-                var elevated = string.IsNullOrEmpty(path)
+                return string.IsNullOrEmpty(path)
                     ? new Elevated<TInterface>(ElevatedMoniker.CreateObject<TInterface, TClass>())
                     : new Elevated<TInterface>(ElevatedMoniker.CreateObjectOutOfProc<TInterface, TClass>(out var waitHandle), waitHandle);
-
-                return elevated;
             }
             catch (COMException ex) when (ex.HResult == unchecked((int)0x800704C7)) // ERROR_CANCELLED
             {
