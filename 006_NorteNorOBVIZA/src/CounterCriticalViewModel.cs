@@ -20,7 +20,7 @@ namespace NorteNor.OBVIZA
             this.notificationManager = notificationManager;
             this.navigationManager = navigationManager;
 
-            Ctor();
+            SubscribeToNotifications();
         }
 
         private readonly INotificationManager notificationManager;
@@ -37,7 +37,7 @@ namespace NorteNor.OBVIZA
             }
         }
 
-        private void Ctor()
+        private void SubscribeToNotifications()
         {
             if (notificationManager.Notifications is INotifyCollectionChanged p)
             {

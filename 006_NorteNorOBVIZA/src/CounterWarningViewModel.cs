@@ -12,7 +12,7 @@ namespace NorteNor.OBVIZA
 		{
 			if (notificationManager == null) throw new ArgumentNullException(nameof(notificationManager));
 			this.notificationManager = notificationManager;
-			Ctor();
+			SubscribeToNotifications();
 		}
 
 		public int Count
@@ -29,7 +29,7 @@ namespace NorteNor.OBVIZA
 			}
 		}
 
-		private void Ctor()
+		private void SubscribeToNotifications()
 		{
 			var collection = this.notificationManager.Notifications as INotifyCollectionChanged;
 			if (collection != null)

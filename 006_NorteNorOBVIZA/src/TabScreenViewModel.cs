@@ -15,10 +15,10 @@ namespace NorteNor.OBVIZA
                 throw new ArgumentNullException(nameof(navigationManager));
 
             this.navigationManager = navigationManager;
-            Ctor();
+            ClearDisplayName();
         }
 
-        private void Ctor()
+        private void ClearDisplayName()
         {
             DisplayName = null;
         }
