@@ -14,7 +14,6 @@ namespace NorteNor.OBVIZA
 		{
 			if (items == null) throw new ArgumentNullException(nameof(items));
 			if (iconResourceKey == null) throw new ArgumentNullException(nameof(iconResourceKey));
-			if (items == null) throw new ArgumentNullException(nameof(items));
 			DisplayName = displayName;
 			IconResourceKey = iconResourceKey;
 			this.Items.AddRange(items);
@@ -24,7 +23,6 @@ namespace NorteNor.OBVIZA
 		{
 			if (items == null) throw new ArgumentNullException(nameof(items));
 			if (icon == null) throw new ArgumentNullException(nameof(icon));
-			if (items == null) throw new ArgumentNullException(nameof(items));
 			DisplayName = displayName;
 			Icon = icon;
 			this.Items.AddRange(items);

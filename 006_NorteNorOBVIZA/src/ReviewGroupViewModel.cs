@@ -9,7 +9,6 @@ namespace NorteNor.OBVIZA
 		public void Configure(string displayName, IEnumerable<IExtension> items)
 		{
 			if (items == null) throw new ArgumentNullException(nameof(items));
-			if (items == null) throw new ArgumentNullException(nameof(items));
 			DisplayName = displayName;
 			this.Items.AddRange(items);
 		}
