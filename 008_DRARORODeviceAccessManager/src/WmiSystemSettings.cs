@@ -125,11 +125,11 @@ namespace DRARORO.DeviceAccessManager
         {
             get
             {
-                return GetAccessNonJita(DeviceClassGuids.Bluetooth, Group.AdminGroup) == 0 ? 1 : 0;
+                return GetAccessNonJita(DeviceClassGuids.Bluetooth, Group.AdminGroup) == DeviceAccessLevel.Allow ? 1 : 0;
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.Bluetooth, Group.AdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.Bluetooth, Group.AdminGroup, value == 0 ? DeviceAccessLevel.Deny : DeviceAccessLevel.Allow);
 			}
         }
 
@@ -137,11 +137,11 @@ namespace DRARORO.DeviceAccessManager
         {
             get
             {
-                return this.GetAccessNonJita(DeviceClassGuids.Bluetooth, Group.NonAdminGroup) == 0 ? 1 : 0;
+                return this.GetAccessNonJita(DeviceClassGuids.Bluetooth, Group.NonAdminGroup) == DeviceAccessLevel.Allow ? 1 : 0;
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.Bluetooth, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.Bluetooth, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.Deny : DeviceAccessLevel.Allow);
 			}
         }
 
@@ -149,11 +149,11 @@ namespace DRARORO.DeviceAccessManager
         {
             get
             {
-                return GetAccessNonJita(DeviceClassGuids.Biometric, Group.AdminGroup) == 0 ? 1 : 0;
+                return GetAccessNonJita(DeviceClassGuids.Biometric, Group.AdminGroup) == DeviceAccessLevel.Allow ? 1 : 0;
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.Biometric, Group.AdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.Biometric, Group.AdminGroup, value == 0 ? DeviceAccessLevel.Deny : DeviceAccessLevel.Allow);
             }
         }
 
@@ -161,11 +161,11 @@ namespace DRARORO.DeviceAccessManager
         {
             get
             {
-                return this.GetAccessNonJita(DeviceClassGuids.Biometric, Group.NonAdminGroup) == 0 ? 1 : 0;
+                return this.GetAccessNonJita(DeviceClassGuids.Biometric, Group.NonAdminGroup) == DeviceAccessLevel.Allow ? 1 : 0;
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.Biometric, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.Biometric, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.Deny : DeviceAccessLevel.Allow);
             }
         }
 
@@ -173,11 +173,11 @@ namespace DRARORO.DeviceAccessManager
         {
             get
             {
-                return GetAccessNonJita(DeviceClassGuids.NetworkAdapters, Group.AdminGroup) == 0 ? 1 : 0;
+                return GetAccessNonJita(DeviceClassGuids.NetworkAdapters, Group.AdminGroup) == DeviceAccessLevel.Allow ? 1 : 0;
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.NetworkAdapters, Group.AdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.NetworkAdapters, Group.AdminGroup, value == 0 ? DeviceAccessLevel.Deny : DeviceAccessLevel.Allow);
             }
         }
 
@@ -185,11 +185,11 @@ namespace DRARORO.DeviceAccessManager
         {
             get
             {
-                return this.GetAccessNonJita(DeviceClassGuids.NetworkAdapters, Group.NonAdminGroup) == 0 ? 1 : 0;
+                return this.GetAccessNonJita(DeviceClassGuids.NetworkAdapters, Group.NonAdminGroup) == DeviceAccessLevel.Allow ? 1 : 0;
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.NetworkAdapters, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.NetworkAdapters, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.Deny : DeviceAccessLevel.Allow);
             }
         }
 
@@ -197,11 +197,11 @@ namespace DRARORO.DeviceAccessManager
         {
             get
             {
-                return GetAccessNonJita(DeviceClassGuids.Firewire, Group.AdminGroup) == 0 ? 1 : 0;
+                return GetAccessNonJita(DeviceClassGuids.Firewire, Group.AdminGroup) == DeviceAccessLevel.Allow ? 1 : 0;
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.Firewire, Group.AdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.Firewire, Group.AdminGroup, value == 0 ? DeviceAccessLevel.Deny : DeviceAccessLevel.Allow);
             }
         }
 
@@ -209,11 +209,11 @@ namespace DRARORO.DeviceAccessManager
         {
             get
             {
-                return this.GetAccessNonJita(DeviceClassGuids.Firewire, Group.NonAdminGroup) == 0 ? 1 : 0;
+                return this.GetAccessNonJita(DeviceClassGuids.Firewire, Group.NonAdminGroup) == DeviceAccessLevel.Allow ? 1 : 0;
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.Firewire, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.Firewire, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.Deny : DeviceAccessLevel.Allow);
             }
         }
 
@@ -221,11 +221,11 @@ namespace DRARORO.DeviceAccessManager
         {
             get
             {
-                return GetAccessNonJita(DeviceClassGuids.Ports, Group.AdminGroup) == 0 ? 1 : 0;
+                return GetAccessNonJita(DeviceClassGuids.Ports, Group.AdminGroup) == DeviceAccessLevel.Allow ? 1 : 0;
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.Ports, Group.AdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.Ports, Group.AdminGroup, value == 0 ? DeviceAccessLevel.Deny : DeviceAccessLevel.Allow);
             }
         }
 
@@ -233,11 +233,11 @@ namespace DRARORO.DeviceAccessManager
         {
             get
             {
-                return this.GetAccessNonJita(DeviceClassGuids.Ports, Group.NonAdminGroup) == 0 ? 1 : 0;
+                return this.GetAccessNonJita(DeviceClassGuids.Ports, Group.NonAdminGroup) == DeviceAccessLevel.Allow ? 1 : 0;
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.Ports, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.Ports, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.Deny : DeviceAccessLevel.Allow);
             }
         }
 
@@ -245,11 +245,11 @@ namespace DRARORO.DeviceAccessManager
         {
             get
             {
-                return GetAccessNonJita(DeviceClassGuids.ImagingDevices, Group.AdminGroup) == 0 ? 1 : 0;
+                return GetAccessNonJita(DeviceClassGuids.ImagingDevices, Group.AdminGroup) == DeviceAccessLevel.Allow ? 1 : 0;
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.ImagingDevices, Group.AdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.ImagingDevices, Group.AdminGroup, value == 0 ? DeviceAccessLevel.Deny : DeviceAccessLevel.Allow);
             }
         }
 
@@ -257,11 +257,11 @@ namespace DRARORO.DeviceAccessManager
         {
             get
             {
-                return this.GetAccessNonJita(DeviceClassGuids.ImagingDevices, Group.NonAdminGroup) == 0 ? 1 : 0;
+                return this.GetAccessNonJita(DeviceClassGuids.ImagingDevices, Group.NonAdminGroup) == DeviceAccessLevel.Allow ? 1 : 0;
             }
             set
             {
-                this.SetAccessNonJita(DeviceClassGuids.ImagingDevices, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.Deny : default(DeviceAccessLevel));
+                this.SetAccessNonJita(DeviceClassGuids.ImagingDevices, Group.NonAdminGroup, value == 0 ? DeviceAccessLevel.Deny : DeviceAccessLevel.Allow);
             }
         }
 
@@ -842,7 +842,7 @@ namespace DRARORO.DeviceAccessManager
         /// </summary>
         private DeviceAccessLevel GetAccessNonJita(Guid deviceClassId, Group group)
         {
-            DeviceAccessLevel access = 0;
+            DeviceAccessLevel access = DeviceAccessLevel.Allow;
             var dc = this.CurrentPolicy.NonJitaDeviceClasses.Find(d => d.UniqueId == deviceClassId);
             if (dc != null)
             {
