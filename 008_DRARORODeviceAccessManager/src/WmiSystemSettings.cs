@@ -460,11 +460,11 @@ namespace DRARORO.DeviceAccessManager
                     SiamHelper.SetValue(getResponse, GetInstance().ID);
                     break;
                 case "ISENABLED":
-                    int? nullable2 = GetPrivateInstancePropertyValue<int>(name);
+                    int? isEnabled = GetPrivateInstancePropertyValue<int>(name);
                     // If no private property matched, the response keeps code 0 with no value set.
-                    if (!nullable2.HasValue)
+                    if (!isEnabled.HasValue)
                         break;
-                    SiamHelper.SetValue(getResponse, nullable2.Value);
+                    SiamHelper.SetValue(getResponse, isEnabled.Value);
                     break;
                 case "BLUETOOTHACCESSADMIN":
                 case "BLUETOOTHACCESSUSER":
@@ -492,10 +492,10 @@ namespace DRARORO.DeviceAccessManager
                     // for every device item.
                     if (GetInstance().CurrentPolicy.IsManagedCentrally)
                     {
-                        int? nullable3 = GetPrivateInstancePropertyValue<int>(name);
-                        if (!nullable3.HasValue)
+                        int? setting = GetPrivateInstancePropertyValue<int>(name);
+                        if (!setting.HasValue)
                             break;
-                        SiamHelper.SetValue(getResponse, nullable3.Value);
+                        SiamHelper.SetValue(getResponse, setting.Value);
                         break;
                     }
                     getResponse.Code = 7;
