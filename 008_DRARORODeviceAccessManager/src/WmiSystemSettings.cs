@@ -700,8 +700,7 @@ namespace DRARORO.DeviceAccessManager
                 wmi.Log.Trace($"Policy contains {e.Policy.Count} put requests");
                 foreach (SiamDirective d in e.Policy)
                 {
-                    var dd = (SiamPut)d;
-                    EvaluatePut(dd);
+                    EvaluatePut((SiamPut)d);
                 }
             }
             else
@@ -768,8 +767,7 @@ namespace DRARORO.DeviceAccessManager
             {
                 // Every request item must be a SiamPut. Item responses are added before the save,
                 // so they keep their evaluated codes even when the save later fails.
-                var putRequest = (SiamPut)d;
-                e.Response.responses.Add(EvaluatePut(putRequest));
+                e.Response.responses.Add(EvaluatePut((SiamPut)d));
             }
 
             try
@@ -824,8 +822,7 @@ namespace DRARORO.DeviceAccessManager
             // order.
             foreach (SiamDirective item in e.Request)
             {
-                SiamGet request = (SiamGet)item;
-                e.Response.responses.Add(EvaluateGet(request));
+                e.Response.responses.Add(EvaluateGet((SiamGet)item));
             }
         }
 
