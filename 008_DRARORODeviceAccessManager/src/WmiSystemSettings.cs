@@ -539,7 +539,7 @@ namespace DRARORO.DeviceAccessManager
             PropertyInfo property = typeof(WmiSystemSettings).GetProperties(BindingFlags.Instance | BindingFlags.NonPublic).FirstOrDefault(p => string.Compare(p.Name, propertyName, StringComparison.OrdinalIgnoreCase) == 0);
             if (property != null)
             {
-                result = new T?((T)property.GetValue(GetInstance(), null));
+                result = (T)property.GetValue(GetInstance(), null);
             }
             return result;
         }
