@@ -687,7 +687,7 @@ namespace DRARORO.DeviceAccessManager
             // SetIcon runs on every device class of the working policy before it becomes
             // CurrentPolicy, as it does in the put and get handlers.
             policy.JitaDeviceClasses.ForEach(jdc => jdc.SetIcon());
-            policy.NonJitaDeviceClasses.ForEach(jdc => jdc.SetIcon());
+            policy.NonJitaDeviceClasses.ForEach(dc => dc.SetIcon());
 
             // Copy over policy and set remote management flag
             wmi.CurrentPolicy = policy;
@@ -751,7 +751,7 @@ namespace DRARORO.DeviceAccessManager
                 policy = DeviceAccessPolicy.DefaultRemoteManagementPolicy;
             }
             policy.JitaDeviceClasses.ForEach(jdc => jdc.SetIcon());
-            policy.NonJitaDeviceClasses.ForEach(jdc => jdc.SetIcon());
+            policy.NonJitaDeviceClasses.ForEach(dc => dc.SetIcon());
 
             // Copy over policy and set remote management flag
             wmi.CurrentPolicy = policy;
@@ -808,7 +808,7 @@ namespace DRARORO.DeviceAccessManager
                 policy.IsManagedCentrally = isManagedCentrally;
             }
             policy.JitaDeviceClasses.ForEach(jdc => jdc.SetIcon());
-            policy.NonJitaDeviceClasses.ForEach(jdc => jdc.SetIcon());
+            policy.NonJitaDeviceClasses.ForEach(dc => dc.SetIcon());
             // Replacing CurrentPolicy on every get makes the answers reflect storage, dropping any
             // in-memory changes left from a put whose save failed.
             GetInstance().CurrentPolicy = policy;
