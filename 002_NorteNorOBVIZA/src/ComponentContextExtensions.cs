@@ -20,8 +20,8 @@ namespace NorteNor.OBVIZA
 
         public static IEnumerable<IExtension> GetChildrenExtensions<T>(this IComponentContext componentContext)
         {
-            var extensioAttribute = ExtensionAttribute.GetExtensionAttribute<T>();
-            return componentContext.GetChildrenExtensions(extensioAttribute.Id);
+            var attribute = ExtensionAttribute.GetExtensionAttribute<T>();
+            return componentContext.GetChildrenExtensions(attribute.Id);
         }
 
 
